@@ -1,0 +1,42 @@
+using System.Text.RegularExpressions;
+
+
+
+namespace AT1000Configurator.Protocol.Parsing {
+    internal class BatteryLevelResponse : IResponsePacket {
+
+        public BatteryLevelResponse( string input ) {
+
+            // The pattern has no end token, so it can match anywhere in a longer buffer.
+            this._match = FirmwareVersionRegex.Match( input, 0 );
+
+        }
+
+
+
+        public bool IsValid {
+
+            get { return this._match.Success; }
+
+        }
+
+
+
+        public string Response {
+
+            get { return this._match.Groups[ "level" ].Value; }
+
+        }
+
+
+
+        /// <summary>
+        /// The level may be negative.
+        /// </summary>
+        private static readonly Regex FirmwareVersionRegex = new Regex( "Battery left: (?<level>([-]?\\d+))", RegexOptions.Compiled | RegexOptions.CultureInvariant );
+
+        private Match _match;
+
+    }
+
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+using Jalterex.ModuleConfiguration.AT1000;
+
+namespace AT1000Configurator.Protocol.Parsing
+{
+    /// <summary>
+    /// Parses the OP packet: exactly 200 unsigned values, one OP row each.
+    /// </summary>
+    internal class ProfileParserOP : IProfileParser
+    {
+        private static readonly Regex IORegex =
+            new Regex(@"P:sOP:(?<data>(\d+[,]?){200})\s*" +
+                    Constants.ResponsePacketEndToken,
+                    RegexOptions.Compiled | RegexOptions.CultureInvariant);
+
+        #region IProfileParser Members
+
+        public bool Fill(string input, ProfileSet profile, out bool suppliedInputParsed)
+        {
+            Match match = IORegex.Match(input);
+            suppliedInputParsed = match.Success;
+            if (!suppliedInputParsed)
+            {
+                input = DefaultValue;
+                match = IORegex.Match(input);
+            }
+
+            if (match.Success)
+            {
+                // The table is cleared first, so a fresh parse replaces the earlier rows.
+                profile.OP.Clear();
+                // Empty entries are kept, and a trailing comma adds an extra empty value that
+                // becomes a row with default data.
+                string[] values = match.Groups["data"].Value.Split(new char[] { ',' });
+                for (int i = 0; i < values.Length; i++)
+                {
+                    ProfileSet.OPRow row = profile.OP.NewOPRow();
+                    uint validGPRS_OP;
+                    if (UInt32.TryParse(values[i], NumberStyles.Integer,
+                    Globalization.FormatProvider, out validGPRS_OP))
+                    {
+                        row.ValidGPRS_OP = validGPRS_OP;
+                    }
+
+                    profile.OP.AddOPRow(row);
+                }
+                return true;
+            }
+            return false;
+        }
+
+        public string DefaultValue
+        {
+            get
+            {
+                string dummyIO = string.Empty;
+                for (int i = 0; i < 200; i++)
+                {
+                    dummyIO += "0,";
+                }
+                // 200 zeros joined by commas, with the last comma removed.
+                return string.Format("P:sOP:{0}{1}", dummyIO.Remove(dummyIO.Length - 1, 1), Constants.ResponsePacketEndToken);
+            }
+        }
+
+        public short ID
+        {
+            get
+            {
+                return 5;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,19 @@
+namespace AT1000Configurator.Protocol.Requesting {
+    internal class BatteryResetRequest : IRequestPacket {
+
+        public string Request {
+
+            get {
+
+                // Sends ".cl_pwr" to reset the device battery counter.
+                string request = string.Format( Globalization.FormatProvider, ".cl_pwr{0}", Constants.RequestPacketEndToken );
+
+                return request;
+
+            }
+
+        }
+
+    }
+
+}

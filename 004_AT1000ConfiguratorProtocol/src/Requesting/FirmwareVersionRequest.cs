@@ -1,0 +1,19 @@
+namespace AT1000Configurator.Protocol.Requesting {
+    internal class FirmwareVersionRequest : IRequestPacket {
+
+        public string Request {
+
+            get {
+
+                // Sends ".tst_device_info" to request the firmware version.
+                string request = string.Format( Globalization.FormatProvider, ".tst_device_info{0}", Constants.RequestPacketEndToken );
+
+                return request;
+
+            }
+
+        }
+
+    }
+
+}

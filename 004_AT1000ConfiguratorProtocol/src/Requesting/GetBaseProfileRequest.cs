@@ -1,0 +1,19 @@
+namespace AT1000Configurator.Protocol.Requesting {
+    internal class GetBaseProfileRequest : IRequestPacket {
+
+        public string Request {
+
+            get {
+
+                // Asks the device for the base profile.
+                string request = string.Format( Globalization.FormatProvider, "PB:get_profile{0}", Constants.RequestPacketEndToken );
+
+                return request;
+
+            }
+
+        }
+
+    }
+
+}

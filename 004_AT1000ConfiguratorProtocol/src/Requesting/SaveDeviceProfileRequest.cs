@@ -1,0 +1,23 @@
+namespace AT1000Configurator.Protocol.Requesting {
+    internal class SaveDeviceProfileRequest : IRequestPacket {
+
+        public SaveDeviceProfileRequest() {}
+
+
+
+        public string Request {
+
+            get {
+
+                // Tells the device to save its device profile.
+                string request = string.Format( Globalization.FormatProvider, "PD:save_profile{0}", Constants.RequestPacketEndToken );
+
+                return request;
+
+            }
+
+        }
+
+    }
+
+}
