@@ -786,7 +786,7 @@ namespace AT1000Configurator
             string msg = "";
             switch(e.Result)
             {
-                case ProfileReceivedResult.Success:
+                case ProfileReceivedResult.Ok:
                     // Runs on the port's thread. It replaces _profile with the read copy, and the
                     // UI is updated afterwards inside Invoke.
                     _profile = _port.LastProfileReadFromFlash;
@@ -796,7 +796,7 @@ namespace AT1000Configurator
                     msg = Properties.Resources.ProfileReceived;
                     break;
 
-                case ProfileReceivedResult.Failure:
+                case ProfileReceivedResult.Failed:
                     // The restore result is ignored. With no valid backup, _profile stays as the
                     // failed read left it.
                     RestoreProfileBackup();
@@ -811,7 +811,7 @@ namespace AT1000Configurator
 
             Invoke(new MethodInvoker(() =>
             {
-                if (e.Result != ProfileReceivedResult.Success)
+                if (e.Result != ProfileReceivedResult.Ok)
                 {
                     setWarningStatusBar(msg);
                 }
@@ -857,7 +857,7 @@ namespace AT1000Configurator
             ProfileSet validatedProfile = _port.LastProfileReadFromFlash;
             MethodInvoker doit = new MethodInvoker(() =>
             {
-                if (e.Result == ProfileReceivedResult.Success)
+                if (e.Result == ProfileReceivedResult.Ok)
                 {
                     // The read-back must match what was sent. Only then does _lastSaved move
                     // forward, since the device now holds this profile.
