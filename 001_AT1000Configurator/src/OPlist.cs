@@ -92,7 +92,8 @@ namespace AT1000Configurator
             : this()
         {
             this._opTable = opTable.Copy();
-            this.opListDataGridView.DataSource = opTable;
+            // The grid edits a copy, so that Discard leaves the profile's table as it was.
+            this.opListDataGridView.DataSource = opTable.Copy();
             for (int i = 0; i < this.opListDataGridView.Columns.Count - 1; i++)
             {
                 this.opListDataGridView.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
