@@ -104,9 +104,10 @@ namespace AT1000Configurator.Configuration.UserControls
 
         #endregion
 
-        private void AddButton(string text, Func<EventHandler> handler)
+        private void AddButton(string name, string text, Func<EventHandler> handler)
         {
             Button button = new Button();
+            button.Name = name;
             button.Size = new Size(110, 25);
             button.Text = text;
             button.UseVisualStyleBackColor = true;
@@ -156,12 +157,12 @@ namespace AT1000Configurator.Configuration.UserControls
             this.buttonsFlowLayoutPanel.Dock = DockStyle.Bottom;
             this.buttonsFlowLayoutPanel.Name = "buttonsFlowLayoutPanel";
             this.buttonsFlowLayoutPanel.Size = new Size(355, 64);
-            AddButton("GPRS operators", () => OPButtonClic);
-            AddButton("PC matrix", () => ProfileButtonClick);
-            AddButton("IO events", () => IOButtonClick);
-            AddButton("Geofencing", () => GeoZoneButtonClick);
-            AddButton("Movement sensor", () => MSButtonClick);
-            AddButton("Authorized phones", () => AuthPhoneButtonClick);
+            AddButton("opButton", "GPRS operators", () => OPButtonClic);
+            AddButton("profileButton", "PC matrix", () => ProfileButtonClick);
+            AddButton("ioButton", "IO events", () => IOButtonClick);
+            AddButton("geoZoneButton", "Geofencing", () => GeoZoneButtonClick);
+            AddButton("msButton", "Movement sensor", () => MSButtonClick);
+            AddButton("authPhoneButton", "Authorized phones", () => AuthPhoneButtonClick);
             // 
             // groupBox1
             // 

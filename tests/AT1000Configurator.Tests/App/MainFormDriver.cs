@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -58,9 +60,18 @@ namespace AT1000Configurator.Tests.App
             return (T)type.GetField(field, Any).GetValue(target);
         }
 
-        public static void Click(object target, string field)
+        public static T Call<T>(object target, string method, params object[] args)
         {
-            object item = Get<object>(target, field);
+            return (T)target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Clicks the toolstrip item or button held in the named field, or the named control.
+        /// </summary>
+        public static void Click(object target, string name)
+        {
+            Control[] found = target is Control ? ((Control)target).Controls.Find(name, true) : new Control[0];
+            object item = found.Length > 0 ? found[0] : Get<object>(target, name);
             if (item is ToolStripItem)
             {
                 ((ToolStripItem)item).PerformClick();
@@ -142,6 +153,35 @@ namespace AT1000Configurator.Tests.App
                 Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 Get<Button>(dialog, "openSaveButton").PerformClick();
             });
+        }
+
+        /// <summary>
+        /// Runs body with the port of another device stand-in started with options.
+        /// </summary>
+        public static void StandIn(string options, Action<string> body)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs", "at1000-device")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            ProcessStartInfo start = new ProcessStartInfo(Path.Combine(root, "stubs", "at1000-device"), options + " cat");
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            start.RedirectStandardOutput = true;
+            using (Process device = Process.Start(start))
+            {
+                try
+                {
+                    body(device.StandardOutput.ReadLine());
+                }
+                finally
+                {
+                    // cat ends with its input, and the script then stops the device.
+                    device.StandardInput.Close();
+                    device.WaitForExit(10000);
+                }
+            }
         }
 
         /// <summary>
