@@ -42,9 +42,9 @@ namespace Jalterex.Json
             // using chars to handle UTF-16 (surrogate pairs)
             foreach (char chr in chrs)
             {
-                // Control characters below 0x20 other than those listed are dropped. Carriage
-                // return is written as \n. Comma, slash, quote and backslash get a backslash.
-                // Surrogate halves pass through unchanged, which keeps pairs intact.
+                // Control characters below 0x20 other than those listed are dropped. Slash, quote
+                // and backslash get a backslash. Surrogate halves pass through unchanged, which
+                // keeps pairs intact.
                 if (chr == (char)0x08)
                     parts.Add("\\b");
                 else if (chr == '\t')
@@ -54,10 +54,8 @@ namespace Jalterex.Json
                 else if (chr == (char)0x0C)
                     parts.Add("\\f");
                 else if (chr == '\r')
-                    parts.Add("\\n");
+                    parts.Add("\\r");
                 else if (chr == '\"')
-                    parts.Add("\\" + chr);
-                else if (chr == (char)44) //Comma ,
                     parts.Add("\\" + chr);
                 else if (chr == (char)47) //Whack /
                     parts.Add("\\" + chr);

@@ -36,9 +36,8 @@ namespace Jalterex.Utils
 
         public override bool Equals(object obj)
         {
-            // This compares the stored TimeSpan with the argument, so it is true only against a
-            // TimeSpan, not against another RoundedTimeSpan.
-            return _roundedTimeSpan.Equals(obj);
+            // Equal when the other is a RoundedTimeSpan with the same rounded value.
+            return obj is RoundedTimeSpan && _roundedTimeSpan.Equals(((RoundedTimeSpan)obj)._roundedTimeSpan);
         }
 
         public override int GetHashCode()

@@ -494,22 +494,23 @@ namespace Jalterex.SMS.Pdu
 				size += 7;
 			}
 
-			if((this.TPProtocolIdentifier & 0x07) != 0)
+			// The optional fields follow the flags of the parameter indicator, as the parser reads them.
+			if((this.TPParameterIndicator & 0x07) != 0)
 			{
 				size++;
-				size += ((this.TPProtocolIdentifier&0x01)==0)?0:1;
-				size += ((this.TPProtocolIdentifier&0x02)==0)?0:1;
+				size += ((this.TPParameterIndicator&0x01)==0)?0:1;
+				size += ((this.TPParameterIndicator&0x02)==0)?0:1;
 
-				if((this.TPProtocolIdentifier & 0x04)==1)
+				if((this.TPParameterIndicator & 0x04)!=0)
 				{
 					size++;
 					size += this.TPUserData.Length;
 				}
 			}
 
-			// The 7 covers 4 fixed header bytes, the status byte and two bytes beyond them, plus
-			// the address bytes and the optional fields.
-			byte[] io = new byte[7 + n + size];
+			// The 5 covers the 4 fixed header bytes and the status byte, plus the address bytes and
+			// the time stamps and optional fields counted in size.
+			byte[] io = new byte[5 + n + size];
 
 			io[i++] = this.messageHeader;
 			io[i++] = this.TPMessageReference;
@@ -524,22 +525,24 @@ namespace Jalterex.SMS.Pdu
 			
 			System.Array.Copy(dischargeTime,0,io,i,dischargeTime.Length);
 			i += dischargeTime.Length;
-			
-			if((this.TPProtocolIdentifier & 0x07) != 0)
-			{
-				io[i++] = this.TPProtocolIdentifier;
 
-				if((this.TPProtocolIdentifier&0x01) == 0)
+			io[i++] = this.TPStatus;
+			
+			if((this.TPParameterIndicator & 0x07) != 0)
+			{
+				io[i++] = this.TPParameterIndicator;
+
+				if((this.TPParameterIndicator&0x01) != 0)
 				{
 					io[i++] = this.TPProtocolIdentifier;
 				}
 
-				if((this.TPProtocolIdentifier & 0x02) == 0)
+				if((this.TPParameterIndicator & 0x02) != 0)
 				{
 					io[i++] = this.TPDataCodingScheme;
 				}
 
-				if((this.TPProtocolIdentifier & 0x04) == 0)
+				if((this.TPParameterIndicator & 0x04) != 0)
 				{
 					io[i++] = this.TPUserDataLength;
 					System.Array.Copy(this.TPUserData,0, io, i, this.TPUserData.Length);
