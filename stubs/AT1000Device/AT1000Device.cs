@@ -132,8 +132,8 @@ namespace AT1000Device
         private static bool TrySplit(string request, string prefix, out string name, out string values)
         {
             name = values = null;
-            int colon = request.IndexOf(':', prefix.Length);
-            if (!request.StartsWith(prefix) || colon < 0)
+            int colon = request.StartsWith(prefix) ? request.IndexOf(':', prefix.Length) : -1;
+            if (colon < 0)
             {
                 return false;
             }
@@ -245,49 +245,76 @@ namespace AT1000Device
         }
 
         /// <summary>
+        /// Reads requests byte by byte up to each "\n" and writes each answer at once.
+        /// </summary>
+        private void Serve(Stream input, Stream output)
+        {
+            StringBuilder line = new StringBuilder();
+            int b;
+            while ((b = input.ReadByte()) >= 0)
+            {
+                if (b != '\n')
+                {
+                    line.Append((char)b);
+                    continue;
+                }
+                string request = line.ToString().Trim('\r');
+                line.Length = 0;
+                string answer = request.Length > 0 ? Answer(request) : null;
+                if (answer != null)
+                {
+                    byte[] bytes = Encoding.ASCII.GetBytes(answer);
+                    output.Write(bytes, 0, bytes.Length);
+                    output.Flush();
+                }
+            }
+        }
+
+        /// <summary>
         /// AT1000Device --port PATH [--imei DIGITS] [--firmware X.Y]
         /// </summary>
         private static int Main(string[] args)
         {
             string port = null, imei = "356938035643809", firmware = "1.2";
+            bool usage = args.Length % 2 != 0;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
-                switch (args[i])
+                if (args[i] == "--port")
                 {
-                    case "--port": port = args[i + 1]; break;
-                    case "--imei": imei = args[i + 1]; break;
-                    case "--firmware": firmware = args[i + 1]; break;
-                    default: port = null; i = args.Length; break;
+                    port = args[i + 1];
+                }
+                else if (args[i] == "--imei")
+                {
+                    imei = args[i + 1];
+                }
+                else if (args[i] == "--firmware")
+                {
+                    firmware = args[i + 1];
+                }
+                else
+                {
+                    usage = true;
                 }
             }
-            if (port == null || args.Length % 2 != 0)
+            if (usage || port == null)
             {
                 Console.Error.WriteLine("usage: AT1000Device --port PATH [--imei DIGITS] [--firmware X.Y]");
                 return 2;
             }
 
             Device device = new Device(imei, firmware);
-            using (FileStream stream = new FileStream(port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+            try
             {
-                StringBuilder line = new StringBuilder();
-                int b;
-                while ((b = stream.ReadByte()) >= 0)
+                // Two streams: a write on a read-write FileStream drops the bytes it had read ahead.
+                using (FileStream input = new FileStream(port, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
+                using (FileStream output = new FileStream(port, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
                 {
-                    if (b != '\n')
-                    {
-                        line.Append((char)b);
-                        continue;
-                    }
-                    string request = line.ToString().Trim('\r');
-                    line.Length = 0;
-                    string answer = request.Length > 0 ? device.Answer(request) : null;
-                    if (answer != null)
-                    {
-                        byte[] bytes = Encoding.ASCII.GetBytes(answer);
-                        stream.Write(bytes, 0, bytes.Length);
-                        stream.Flush();
-                    }
+                    device.Serve(input, output);
                 }
+            }
+            catch (IOException)
+            {
+                // The pty pair is gone: socat has stopped.
             }
             return 0;
         }
