@@ -265,9 +265,9 @@ namespace AT1000Configurator
         private void ScanForCOMPorts()
         {
             comPortComboBox.Items.Clear();
-            // Only names starting with "COM" are listed, which keeps CompareCOMPorts' Substring(3)
-            // within range.
-            string[] ports = Array.FindAll<string>(SerialPort.GetPortNames(), (str => str.StartsWith("COM")));
+            // Only names starting with "COM", or under /dev/tty as Mono gives them, are listed;
+            // CompareCOMPorts can't sort the latter, so they stay unsorted.
+            string[] ports = Array.FindAll<string>(SerialPort.GetPortNames(), (str => str.StartsWith("COM") || str.StartsWith("/dev/tty")));
             try
             {
                 Array.Sort<string>(ports, CompareCOMPorts);

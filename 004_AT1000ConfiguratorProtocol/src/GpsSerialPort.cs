@@ -46,9 +46,10 @@ namespace AT1000Configurator.Protocol
             _matrixConfirmation = new List<bool>();
 
             string[] comPortNames = SerialPort.GetPortNames();
-            // Only names starting with "COM" are kept. The first after sorting becomes the default
-            // port; with none, PortName keeps SerialPort's default.
-            string[] comPorts = Array.FindAll(comPortNames, (str) => { return str.StartsWith("COM"); });
+            // Only names starting with "COM", or under /dev/tty as Mono gives them, are kept. The
+            // first after sorting becomes the default port; with none, PortName keeps SerialPort's
+            // default.
+            string[] comPorts = Array.FindAll(comPortNames, (str) => { return str.StartsWith("COM") || str.StartsWith("/dev/tty"); });
 
             try
             {
@@ -1188,12 +1189,12 @@ namespace AT1000Configurator.Protocol
         #region Private Methods
 
         /// <summary>
-        /// Empty: the buffer is filled only by the DataReceived handler on the port's event thread.
-        /// The polling loops here just re-read what has arrived.
+        /// Reads what the port holds through the DataReceived handler, because Mono never raises
+        /// that event; called on every pass of the polling loops.
         /// </summary>
         private void FillBuffer()
         {
-
+            _port_DataReceived(_port, null);
         }
 
         private void ClearBuffer()

@@ -17,10 +17,10 @@ namespace AT1000Configurator.Protocol.Requesting {
     internal class SetProfileDeviceRequestBase : IRequestPacket {
 
         /// <summary>
-        /// Builds one request line: the prefix, then every non-key column of every row of the named
-        /// tables, each followed by a comma.
+        /// Builds one request line: the prefix, then the named ProfileData columns of the row of
+        /// device profileN (its Id), each followed by a comma.
         /// </summary>
-        public SetProfileDeviceRequestBase( ProfileSet profile, int profileN, string prefix, params string[] tableNames ) {
+        public SetProfileDeviceRequestBase( ProfileSet profile, int profileN, string prefix, params string[] columnNames ) {
 
             StringBuilder sb = new StringBuilder();
 
@@ -28,62 +28,42 @@ namespace AT1000Configurator.Protocol.Requesting {
 
 
 
-            DataTable table;
+            DataTable table = profile.ProfileData;
 
-            DataRow row;
+            DataRow row = table.Rows.Find( profileN );
 
-            foreach ( string tableName in tableNames ) {
+            foreach ( string columnName in columnNames ) {
 
-                table = profile.Tables[ tableName ];
+                DataColumn column = table.Columns[ columnName ];
 
+                if ( column.DataType.Equals( typeof( bool ) ) ) {
 
+                    // Booleans go out as 0 or 1, not as True or False.
+                    sb.AppendFormat( Globalization.FormatProvider, "{0},", Convert.ToInt16( row[ column ] ) );
 
-                foreach ( DataRow _row in table.Rows ) {
-
-                    row = _row;
-
-
-
-                    foreach ( DataColumn column in table.Columns ) {
-
-                        // Primary key columns are skipped so that only setting values reach the
-                        // device.
-                        if ( Array.IndexOf<DataColumn>( table.PrimaryKey, column ) == -1 ) {
-
-                            if ( column.DataType.Equals( typeof( bool ) ) ) {
-
-                                // Booleans go out as 0 or 1, not as True or False.
-                                sb.AppendFormat( Globalization.FormatProvider, "{0},", Convert.ToInt16( row[ column ] ) );
-
-                            }
+                }
 
 
 
-                            else if ( column.DataType.Equals( typeof( double ) ) ) {
+                else if ( column.DataType.Equals( typeof( double ) ) ) {
 
-                                double d = double.NaN;
+                    double d = double.NaN;
 
-                                // The stored value is read back with the current culture. If
-                                // parsing fails, d is left at zero by TryParse, not at NaN.
-                                double.TryParse( row[ column ].ToString(), NumberStyles.Float, CultureInfo.CurrentCulture, out d );
+                    // The stored value is read back with the current culture. If
+                    // parsing fails, d is left at zero by TryParse, not at NaN.
+                    double.TryParse( row[ column ].ToString(), NumberStyles.Float, CultureInfo.CurrentCulture, out d );
 
-                                // Written with the invariant culture so the decimal point is
-                                // always '.', for example 2,5 becomes 2.5.
-                                sb.AppendFormat( Globalization.FormatProvider, "{0},", d.ToString( CultureInfo.InvariantCulture.NumberFormat ) );
+                    // Written with the invariant culture so the decimal point is
+                    // always '.', for example 2,5 becomes 2.5.
+                    sb.AppendFormat( Globalization.FormatProvider, "{0},", d.ToString( CultureInfo.InvariantCulture.NumberFormat ) );
 
-                            }
+                }
 
 
 
-                            else {
+                else {
 
-                                sb.AppendFormat( Globalization.FormatProvider, "{0},", row[ column ] );
-
-                            }
-
-                        }
-
-                    }
+                    sb.AppendFormat( Globalization.FormatProvider, "{0},", row[ column ] );
 
                 }
 
