@@ -1956,7 +1956,7 @@ namespace AT1000Configurator.Protocol
         {
             ILog l = LogManager.GetLogger("Protocol.SerialPort");
             if (l.IsErrorEnabled)
-                l.ErrorFormat(error, ex);
+                l.Error(error, ex);
         }
 
         private static void LogError(string error, params object[] args)

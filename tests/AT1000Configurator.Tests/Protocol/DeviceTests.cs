@@ -1,0 +1,165 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using AT1000Configurator.Common;
+using AT1000Configurator.Protocol;
+using Jalterex.ModuleConfiguration.AT1000;
+using Xunit;
+
+namespace AT1000Configurator.Tests.Protocol
+{
+    /// <summary>
+    /// The device jobs of GpsSerialPort, run against the device stand-in.
+    /// </summary>
+    public class DeviceTests
+    {
+        [Fact]
+        public void ReadFromFlashGivesAValidProfileAndTheBatteryLevel()
+        {
+            using (PortEvents events = new PortEvents())
+            {
+                ProfileSet profile = new ProfileSet();
+                events.Port.ReadProfile(profile, PortEvents.SoftwareVersion);
+
+                Assert.Equal(ProfileReceivedResult.Ok, events.Wait<ProfileReceivedEventArgs>("ProfileReceived").Result);
+                Assert.Same(profile, events.Port.LastProfileReadFromFlash);
+                Assert.True(ProfileValidator.IsProfileValid(profile));
+                events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived");
+            }
+        }
+
+        [Fact]
+        public void WriteToFlashThenValidateReadsBackWhatWasSent()
+        {
+            ProfileSet profile = DefaultProfileBuilder.BuildManufacturerProfile(2);
+            string stamp = DateTime.Now.Ticks.ToString();
+            profile.Gprs.Rows[0]["Apn"] = "apn" + stamp;
+            profile.GeofencingZone.Rows[3]["X"] = 45.8125;
+            profile.OP.Rows[170]["ValidGPRS_OP"] = 21901;
+            profile.PhoneNumber.Rows.Add("+38591" + stamp.Substring(stamp.Length - 7));
+            profile.PCMatrix.Rows[0]["pcMatrix"] = "4;9";
+            profile.PCMatrix.Rows[1]["pcMatrix"] = "5";
+            profile.ProfileData.Rows[2]["MinPeriod"] = 1234;
+            profile.ProfileData.Rows[4]["SendWeekTime"] = "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,0";
+
+            using (PortEvents events = new PortEvents())
+            {
+                events.Port.SendProfile(profile, PortEvents.SoftwareVersion);
+                Assert.True(events.Wait<ProfileSentEventArgs>("ProfileSent").SendAll);
+                Assert.Equal(new bool[] { true, false, true, true }, events.Port.GetMatrixConfirms);
+            }
+            using (PortEvents events = new PortEvents())
+            {
+                events.Port.ValidateSent(PortEvents.SoftwareVersion);
+                Assert.Equal(ProfileReceivedResult.Ok, events.Wait<ProfileReceivedEventArgs>("ProfileValidated").Result);
+            }
+
+            ProfileSet readBack = GpsSerialPort.Instance.LastProfileReadFromFlash;
+            foreach (DataTable table in profile.Tables)
+            {
+                if (table.TableName == "Parameters")
+                {
+                    continue;
+                }
+                DataTable other = readBack.Tables[table.TableName];
+                Assert.Equal(table.Rows.Count, other.Rows.Count);
+                for (int i = 0; i < table.Rows.Count; i++)
+                {
+                    for (int c = 0; c < table.Columns.Count; c++)
+                    {
+                        if (table.Rows[i][c] is double)
+                        {
+                            Assert.InRange((double)other.Rows[i][c], (double)table.Rows[i][c] - 1e-4, (double)table.Rows[i][c] + 1e-4);
+                        }
+                        else
+                        {
+                            Assert.Equal(table.Rows[i][c].ToString(), other.Rows[i][c].ToString());
+                        }
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void GetImeiGivesTheDevicesImei()
+        {
+            using (PortEvents events = new PortEvents())
+            {
+                events.Port.GetImei(PortEvents.SoftwareVersion);
+                Assert.Matches(@"^\d{15}$", events.Wait<ImeiReceivedEventArgs>("ImeiReceived").Imei);
+            }
+        }
+
+        [Fact]
+        public void DeviceStartupIsConfirmed()
+        {
+            using (PortEvents events = new PortEvents())
+            {
+                events.Port.DeviceStartup();
+                Assert.NotEqual("timeout", events.Wait<DeviceStartupEventArgs>("DeviceStartedUp").Level);
+            }
+        }
+
+        [Fact]
+        public void BatteryLevelIsReceived()
+        {
+            using (PortEvents events = new PortEvents())
+            {
+                events.Port.GetBatteryLevel();
+                events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived");
+            }
+        }
+
+        [Fact]
+        public void BatteryResetIsConfirmedAndTheLevelFollows()
+        {
+            using (PortEvents events = new PortEvents())
+            {
+                events.Port.ResetBatteryCounter();
+                events.Wait<EventArgs>("BatteryCounterResetConfirmRecived");
+                events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived");
+            }
+        }
+
+        [Fact]
+        public void FirmwareThatDoesNotFitIsReported()
+        {
+            string portName;
+            Process device = PortEvents.StartDevice("--firmware 9.9", out portName);
+            try
+            {
+                using (PortEvents events = new PortEvents(portName))
+                {
+                    events.Port.ReadProfile(new ProfileSet(), PortEvents.SoftwareVersion);
+                    events.Wait<EventArgs>("MisVersion");
+                    Assert.Equal("9.9", events.Wait<FirmwareVersionReceivedEventArgs>("FirmwareVersionReceived").FirmwareVersion);
+                }
+            }
+            finally
+            {
+                PortEvents.StopDevice(device);
+            }
+        }
+
+        [Fact]
+        public void APortWithoutDeviceIsReported()
+        {
+            string portName;
+            Process device = PortEvents.StartDevice("--no-device", out portName);
+            try
+            {
+                using (PortEvents events = new PortEvents(portName))
+                {
+                    events.Port.GetBatteryLevel();
+                    DeviceFoundEventArgs found = events.Wait<DeviceFoundEventArgs>("DeviceFound");
+                    Assert.False(found.Found);
+                    Assert.Equal(portName, found.PortName);
+                }
+            }
+            finally
+            {
+                PortEvents.StopDevice(device);
+            }
+        }
+    }
+}
