@@ -22,9 +22,11 @@ namespace AT1000Configurator.Tests.Protocol
 
         private readonly List<KeyValuePair<string, EventArgs>> _events = new List<KeyValuePair<string, EventArgs>>();
         private readonly List<KeyValuePair<EventInfo, Delegate>> _handlers = new List<KeyValuePair<EventInfo, Delegate>>();
+        private readonly string _previousPortName;
 
         public PortEvents(string portName = null)
         {
+            _previousPortName = Port.PortName;
             Port.PortName = portName ?? Environment.GetEnvironmentVariable("AT1000_PORT");
             MethodInfo record = typeof(Sink).GetMethod("Record");
             foreach (EventInfo info in typeof(GpsSerialPort).GetEvents())
@@ -68,7 +70,8 @@ namespace AT1000Configurator.Tests.Protocol
         }
 
         /// <summary>
-        /// Waits until the operation has ended and the port is closed again.
+        /// Waits until the operation has ended and the port is closed again, then gives the port
+        /// back its name.
         /// </summary>
         public void Dispose()
         {
@@ -80,6 +83,7 @@ namespace AT1000Configurator.Tests.Protocol
             {
                 handler.Key.RemoveEventHandler(Port, handler.Value);
             }
+            Port.PortName = _previousPortName;
         }
 
         /// <summary>
