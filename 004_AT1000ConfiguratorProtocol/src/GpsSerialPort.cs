@@ -159,8 +159,8 @@ namespace AT1000Configurator.Protocol
         #region PortEvents
 
         /// <summary>
-        /// Runs on a SerialPort worker thread and appends to _buffer while the worker loops read
-        /// and clear it. No lock guards _buffer between the two.
+        /// Runs on a SerialPort worker thread, and from FillBuffer in the worker loops, and appends
+        /// to _buffer while those loops read and clear it. No lock guards _buffer between the two.
         /// </summary>
         private void _port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
