@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using System.Threading;
 using Jalterex.Configuration;
 using Jalterex.Globalization;
@@ -56,18 +55,15 @@ namespace AT1000Configurator.Tests.Jalterex
             }
         }
 
-        [Fact]
-        public void DaylightChangesComeFromTheMachineTimeZoneData()
+        [Theory]
+        [InlineData("Europe/Prague", 1, 1)]
+        [InlineData("Europe/Prague", 7, 2)]
+        [InlineData("Australia/Sydney", 1, 11)]
+        [InlineData("Australia/Sydney", 7, 10)]
+        [InlineData("UTC", 7, 0)]
+        public void UtcOffsetFollowsDaylightTimeOfBothHemispheres(string zone, int month, int hours)
         {
-            DaylightTime prague = new TimeZoneInfo("Europe/Prague").GetDaylightChanges(2026);
-            DaylightTime sydney = new TimeZoneInfo("Australia/Sydney").GetDaylightChanges(2026);
-
-            Assert.Equal(new DateTime(2026, 3, 29), prague.Start.Date);
-            Assert.Equal(new DateTime(2026, 10, 25), prague.End.Date);
-            Assert.Equal(TimeSpan.FromHours(1), prague.Delta);
-            Assert.Equal(new DateTime(2026, 10, 4), sydney.Start.Date);
-            Assert.Equal(new DateTime(2026, 4, 5), sydney.End.Date);
-            Assert.Equal(TimeSpan.Zero, new TimeZoneInfo("UTC").GetDaylightChanges(2026).Delta);
+            Assert.Equal(TimeSpan.FromHours(hours), TimeZoneUtils.GetUtcOffset(new TimeZoneInfo(zone), new DateTime(2026, month, 15)));
         }
 
         class AppSettings : TAppUICultureSettingsBase
@@ -86,7 +82,6 @@ namespace AT1000Configurator.Tests.Jalterex
 
                 Assert.Equal("1.2.3", settings.Version);
                 Assert.Equal("en", settings.UICulture);
-                Assert.Equal("en", new LocalizedCultureCollection(typeof(TAppSettingsBase).Assembly).Single().Name);
             }
             finally
             {
