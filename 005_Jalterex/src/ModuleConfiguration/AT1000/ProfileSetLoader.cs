@@ -6,8 +6,6 @@ using System.Xml;
 
 using Jalterex.Utils;
 
-using Jalterex.ModuleConfiguration.FM45;
-
 namespace Jalterex.ModuleConfiguration.AT1000
 {
     /// <summary>
