@@ -154,9 +154,9 @@ namespace AT1000Configurator.Configuration.UserControls
             // 
             // buttonsFlowLayoutPanel
             // 
+            this.buttonsFlowLayoutPanel.AutoSize = true;
             this.buttonsFlowLayoutPanel.Dock = DockStyle.Bottom;
             this.buttonsFlowLayoutPanel.Name = "buttonsFlowLayoutPanel";
-            this.buttonsFlowLayoutPanel.Size = new Size(355, 64);
             AddButton("opButton", "GPRS operators", () => OPButtonClic);
             AddButton("profileButton", "PC matrix", () => ProfileButtonClick);
             AddButton("ioButton", "IO events", () => IOButtonClick);
