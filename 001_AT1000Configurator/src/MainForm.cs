@@ -46,6 +46,8 @@ namespace AT1000Configurator
 
             InitializeComponent();
             this.Size = new System.Drawing.Size(Properties.Settings.Default.MainFormWidth,Properties.Settings.Default.MainFormHeight);
+            // Manual, or the window manager's default place would override the setting.
+            this.StartPosition = FormStartPosition.Manual;
             this.Location = Properties.Settings.Default.MainFormLocation;
             string[] firmVersion = Properties.Settings.Default.FirmwareVersion.Split('.');
             softwareVersion = new Version(Assembly.GetExecutingAssembly().GetName().Version.Major, Convert.ToInt32(firmVersion[0]), Convert.ToInt32(firmVersion[1]), Assembly.GetExecutingAssembly().GetName().Version.Revision);
@@ -377,16 +379,16 @@ namespace AT1000Configurator
             if (new FileManager().SaveProfileToFile(_profile))
             {
                 setInfoStatusBar(Properties.Resources.ProfileSaved);
+                // _lastSaved is replaced by a copy, so later edits to _profile still show up as
+                // unsaved changes.
+                _lastSaved.Clear();
+                _lastSaved = (ProfileSet)_profile.Copy();
             }
             else
             {
                 setWarningStatusBar(Properties.Resources.ProfileNotSaved);
             }
             AfterSerialPortAction();
-            // _lastSaved is replaced by a copy, so later edits to _profile still show up as
-            // unsaved changes.
-            _lastSaved.Clear();
-            _lastSaved = (ProfileSet)_profile.Copy();
         }
 
         private void loadFromFile()
