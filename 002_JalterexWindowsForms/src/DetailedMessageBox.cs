@@ -668,6 +668,13 @@ namespace Jalterex.Windows.Forms
                     else
                         Width = initialFormLength + widthFactor;
                     break;
+                case DetailedMessageBoxButtons.YesNoCancel:
+                    buttonsWidth = detailsButton.Width + btnYes.Width + btnNo.Width + btnCancel.Width + widthFactor;
+                    if (buttonsWidth > initialFormLength)
+                        Width = buttonsWidth;
+                    else
+                        Width = initialFormLength + widthFactor;
+                    break;
                 case DetailedMessageBoxButtons.AbortIgnore:
                     buttonsWidth = detailsButton.Width + btnAbort.Width + btnIgnore.Width + widthFactor;
                     if (buttonsWidth > initialFormLength)

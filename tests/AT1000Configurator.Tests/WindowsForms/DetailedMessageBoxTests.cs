@@ -1,0 +1,120 @@
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Jalterex.Windows.Forms;
+using Xunit;
+
+namespace AT1000Configurator.Tests.WindowsForms
+{
+    public class DetailedMessageBoxTests
+    {
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void PressedButtonReturnsItsResultAndDetailsButtonTogglesThePane()
+        {
+            DialogResult result = UiThread.Run(() =>
+            {
+                UiThread.WhenShown<DetailedMessageBox>(box =>
+                {
+                    var detailsButton = Find<Button>(box, "detailsButton");
+                    var details = Find<TextBox>(box, "detailsTextBox");
+                    var collapsed = box.Size;
+                    Assert.Equal("Port closed", box.Text);
+                    Assert.Equal("Save the profile?", Find<Label>(box, "messageTextLabel").Text);
+                    Assert.False(details.Visible);
+
+                    detailsButton.PerformClick();
+                    Assert.True(details.Visible);
+                    Assert.Equal("at GpsSerialPort.Write", details.Text);
+                    Assert.Equal(collapsed.Height + 150, box.Height);
+                    Assert.True(details.Bottom < Find<Button>(box, "btnYes").Top);
+
+                    detailsButton.PerformClick();
+                    Assert.False(details.Visible);
+                    Assert.Equal(collapsed, box.Size);
+                    Find<Button>(box, "btnNo").PerformClick();
+                });
+                return DetailedMessageBox.Show("Save the profile?", "at GpsSerialPort.Write", "Port closed", DetailedMessageBoxButtons.YesNo);
+            });
+            Assert.Equal(DialogResult.No, result);
+        }
+
+        /// <summary>
+        /// Each set shows its buttons left to right, the form is wide enough for a long message, and
+        /// the default button (here the last one) answers with its result.
+        /// </summary>
+        [Theory]
+        [InlineData(DetailedMessageBoxButtons.OK, "btnOK", MessageBoxDefaultButton.Button1, DialogResult.OK)]
+        [InlineData(DetailedMessageBoxButtons.OKCancel, "btnOK btnCancel", MessageBoxDefaultButton.Button2, DialogResult.Cancel)]
+        [InlineData(DetailedMessageBoxButtons.AbortRetryIgnore, "btnAbort btnRetry btnIgnore", MessageBoxDefaultButton.Button3, DialogResult.Ignore)]
+        [InlineData(DetailedMessageBoxButtons.YesNoCancel, "btnYes btnNo btnCancel", MessageBoxDefaultButton.Button3, DialogResult.Cancel)]
+        [InlineData(DetailedMessageBoxButtons.YesNo, "btnYes btnNo", MessageBoxDefaultButton.Button2, DialogResult.No)]
+        [InlineData(DetailedMessageBoxButtons.RetryCancel, "btnRetry btnCancel", MessageBoxDefaultButton.Button2, DialogResult.Cancel)]
+        [InlineData(DetailedMessageBoxButtons.AbortIgnore, "btnAbort btnIgnore", MessageBoxDefaultButton.Button2, DialogResult.Ignore)]
+        public void ButtonSetShowsItsButtonsAndDefaultButtonAnswers(DetailedMessageBoxButtons buttons, string shown, MessageBoxDefaultButton defaultButton, DialogResult expected)
+        {
+            string message = new string('W', 80);
+            DialogResult result = UiThread.Run(() =>
+            {
+                UiThread.WhenShown<DetailedMessageBox>(box =>
+                {
+                    var answers = box.Controls.OfType<Button>().Where(b => b.Visible && b.Name != "detailsButton").OrderBy(b => b.Left);
+                    Assert.Equal(shown, string.Join(" ", answers.Select(b => b.Name)));
+                    Assert.True(Find<Label>(box, "messageTextLabel").Right <= box.ClientSize.Width);
+                    ((IButtonControl)box.AcceptButton).PerformClick();
+                });
+                return DetailedMessageBox.Show(message, "", "", buttons, DetailedMessageBoxIcon.None, defaultButton);
+            });
+            Assert.Equal(expected, result);
+        }
+
+        [Theory]
+        [InlineData(DetailedMessageBoxIcon.None, false)]
+        [InlineData(DetailedMessageBoxIcon.Error, true)]
+        [InlineData(DetailedMessageBoxIcon.Question, true)]
+        [InlineData(DetailedMessageBoxIcon.Exclamation, true)]
+        [InlineData(DetailedMessageBoxIcon.Information, true)]
+        [InlineData(DetailedMessageBoxIcon.ConnectionError, true)]
+        public void IconIsShownBesideTheText(DetailedMessageBoxIcon icon, bool shown)
+        {
+            bool? hasImage = null;
+            UiThread.Run(() =>
+            {
+                UiThread.WhenShown<DetailedMessageBox>(box =>
+                {
+                    hasImage = Find<PictureBox>(box, "pictureBox").Image != null;
+                    box.Close();
+                });
+                DetailedMessageBox.Show("text", "details", "caption", DetailedMessageBoxButtons.OK, icon);
+            });
+            Assert.Equal(shown, hasImage);
+        }
+
+        [Fact]
+        public void ShowFromAWorkerThreadOpensOnTheOwnersThread()
+        {
+            DialogResult result = UiThread.Run(() =>
+            {
+                var owner = new Form();
+                owner.Show();
+                UiThread.WhenShown<DetailedMessageBox>(box =>
+                {
+                    Assert.False(box.InvokeRequired);
+                    Assert.Same(owner, box.Owner);
+                    Find<Button>(box, "btnOK").PerformClick();
+                });
+                var worker = Task.Run(() => DetailedMessageBox.Show(owner, "text", "details", "caption"));
+                while (!worker.IsCompleted)
+                {
+                    Application.DoEvents();
+                }
+                return worker.Result;
+            });
+            Assert.Equal(DialogResult.OK, result);
+        }
+    }
+}
