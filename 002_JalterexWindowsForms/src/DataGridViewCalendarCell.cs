@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Globalization;
+using System.Reflection;
 
 namespace Jalterex.Windows.Forms
 {
@@ -16,6 +17,13 @@ namespace Jalterex.Windows.Forms
         initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
 		{
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's DataGridViewTextBoxCell swaps in its own text box as the grid's editing control
+            // and so disposes the calendar control; a new one is set through the grid's internal setter.
+            if (!(DataGridView.EditingControl is DataGridViewCalendarEditingControl))
+            {
+                typeof(DataGridView).GetProperty("EditingControlInternal", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(DataGridView, new DataGridViewCalendarEditingControl());
+            }
             DataGridViewCalendarEditingControl ctl = DataGridView.EditingControl as DataGridViewCalendarEditingControl;
 			
 			DateTime dt = System.DateTime.Now;

@@ -21,7 +21,7 @@ namespace Jalterex.Windows.Forms
 			set
 			{
 				// A null template is passed through unchecked.
-				if (value != null && !value.GetType().IsAssignableFrom(typeof(DataGridViewCalendarCell)))
+				if (value != null && !typeof(DataGridViewCalendarCell).IsAssignableFrom(value.GetType()))
 				{
 					throw new InvalidCastException(Properties.Resources.DataGridViewCalendarColumnMustBeACalendarCell);
 				}

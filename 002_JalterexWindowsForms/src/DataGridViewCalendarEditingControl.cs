@@ -26,10 +26,13 @@ namespace Jalterex.Windows.Forms
 			}
 			set
 			{
+				// Text that does not parse, such as the empty text of a null cell, gives the current
+				// time, as DataGridViewCalendarCell does.
 				string text = value as string;
+				DateTime date;
 				if (text != null)
 				{
-					this.Value = DateTime.Parse(text);
+					this.Value = DateTime.TryParse(text, out date) ? date : DateTime.Now;
 				}
 			}
 		}
