@@ -265,9 +265,9 @@ namespace AT1000Configurator
         private void ScanForCOMPorts()
         {
             comPortComboBox.Items.Clear();
-            // Only names starting with "COM" are listed, which keeps CompareCOMPorts' Substring(3)
-            // within range.
-            string[] ports = Array.FindAll<string>(SerialPort.GetPortNames(), (str => str.StartsWith("COM")));
+            // Only names starting with "COM", or under /dev/tty as Mono gives them, are listed;
+            // CompareCOMPorts can't sort the latter, so they stay unsorted.
+            string[] ports = Array.FindAll<string>(SerialPort.GetPortNames(), (str => str.StartsWith("COM") || str.StartsWith("/dev/tty")));
             try
             {
                 Array.Sort<string>(ports, CompareCOMPorts);
@@ -786,7 +786,7 @@ namespace AT1000Configurator
             string msg = "";
             switch(e.Result)
             {
-                case ProfileReceivedResult.Success:
+                case ProfileReceivedResult.Ok:
                     // Runs on the port's thread. It replaces _profile with the read copy, and the
                     // UI is updated afterwards inside Invoke.
                     _profile = _port.LastProfileReadFromFlash;
@@ -796,7 +796,7 @@ namespace AT1000Configurator
                     msg = Properties.Resources.ProfileReceived;
                     break;
 
-                case ProfileReceivedResult.Failure:
+                case ProfileReceivedResult.Failed:
                     // The restore result is ignored. With no valid backup, _profile stays as the
                     // failed read left it.
                     RestoreProfileBackup();
@@ -811,7 +811,7 @@ namespace AT1000Configurator
 
             Invoke(new MethodInvoker(() =>
             {
-                if (e.Result != ProfileReceivedResult.Success)
+                if (e.Result != ProfileReceivedResult.Ok)
                 {
                     setWarningStatusBar(msg);
                 }
@@ -857,7 +857,7 @@ namespace AT1000Configurator
             ProfileSet validatedProfile = _port.LastProfileReadFromFlash;
             MethodInvoker doit = new MethodInvoker(() =>
             {
-                if (e.Result == ProfileReceivedResult.Success)
+                if (e.Result == ProfileReceivedResult.Ok)
                 {
                     // The read-back must match what was sent. Only then does _lastSaved move
                     // forward, since the device now holds this profile.

@@ -46,9 +46,10 @@ namespace AT1000Configurator.Protocol
             _matrixConfirmation = new List<bool>();
 
             string[] comPortNames = SerialPort.GetPortNames();
-            // Only names starting with "COM" are kept. The first after sorting becomes the default
-            // port; with none, PortName keeps SerialPort's default.
-            string[] comPorts = Array.FindAll(comPortNames, (str) => { return str.StartsWith("COM"); });
+            // Only names starting with "COM", or under /dev/tty as Mono gives them, are kept. The
+            // first after sorting becomes the default port; with none, PortName keeps SerialPort's
+            // default.
+            string[] comPorts = Array.FindAll(comPortNames, (str) => { return str.StartsWith("COM") || str.StartsWith("/dev/tty"); });
 
             try
             {
@@ -158,8 +159,8 @@ namespace AT1000Configurator.Protocol
         #region PortEvents
 
         /// <summary>
-        /// Runs on a SerialPort worker thread and appends to _buffer while the worker loops read
-        /// and clear it. No lock guards _buffer between the two.
+        /// Runs on a SerialPort worker thread, and from FillBuffer in the worker loops, and appends
+        /// to _buffer while those loops read and clear it. No lock guards _buffer between the two.
         /// </summary>
         private void _port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -1188,12 +1189,12 @@ namespace AT1000Configurator.Protocol
         #region Private Methods
 
         /// <summary>
-        /// Empty: the buffer is filled only by the DataReceived handler on the port's event thread.
-        /// The polling loops here just re-read what has arrived.
+        /// Reads what the port holds through the DataReceived handler, because Mono never raises
+        /// that event; called on every pass of the polling loops.
         /// </summary>
         private void FillBuffer()
         {
-
+            _port_DataReceived(_port, null);
         }
 
         private void ClearBuffer()
@@ -1955,7 +1956,7 @@ namespace AT1000Configurator.Protocol
         {
             ILog l = LogManager.GetLogger("Protocol.SerialPort");
             if (l.IsErrorEnabled)
-                l.ErrorFormat(error, ex);
+                l.Error(error, ex);
         }
 
         private static void LogError(string error, params object[] args)
