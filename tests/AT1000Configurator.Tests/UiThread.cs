@@ -44,14 +44,15 @@ namespace AT1000Configurator.Tests
                         error = ExceptionDispatchInfo.Capture(ex);
                     }
                     error = shownError ?? error;
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
                     {
                         form.Dispose();
                     }
                     // Mono posts the quit message to the context's main form, or else to a window
-                    // of the first UI thread only, so a later UI thread needs a main form to end.
+                    // of the first UI thread only, so a later UI thread needs a main form (with a
+                    // handle) to end.
                     context.MainForm = new Form();
-                    context.MainForm.Handle.ToString();
+                    GC.KeepAlive(context.MainForm.Handle);
                     Application.ExitThread();
                 }
             });
