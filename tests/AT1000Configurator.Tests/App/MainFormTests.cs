@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using AT1000Configurator.Common;
@@ -285,6 +286,9 @@ namespace AT1000Configurator.Tests.App
                 WaitFor(() => form.IsDisposed || !form.Visible);
                 Assert.Equal(string.Format(Text("FirmwareError"), "1.1.3.x"), message);
             }));
+            // The program has ended, but its port worker may still wait on the closed window: the
+            // next start gets a port of its own.
+            typeof(GpsSerialPort).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         [Fact]
