@@ -83,7 +83,7 @@ namespace AT1000Configurator
             : this()
         {
             this._phoneTable = phoneNumber.Copy();
-            this.phonesDataGridView.DataSource = this._phoneTable;
+            this.phonesDataGridView.DataSource = phoneNumber.Copy();
         }
 
         private void discardBtn_Click(object sender, EventArgs e)
@@ -93,9 +93,18 @@ namespace AT1000Configurator
 
         private void acceptBtn_Click(object sender, EventArgs e)
         {
-            // Commits the cell being edited into the copied table.
             this.phonesDataGridView.EndEdit();
-            this.BindingContext[this._phoneTable].EndCurrentEdit();
+            // The table is rebuilt from the grid's rows, leaving out the empty ones (the row for a
+            // new number among them).
+            this._phoneTable.Clear();
+            foreach (DataGridViewRow row in this.phonesDataGridView.Rows)
+            {
+                string phoneNo = Convert.ToString(row.Cells["PhoneNo"].Value);
+                if (phoneNo.Length > 0)
+                {
+                    this._phoneTable.Rows.Add(phoneNo);
+                }
+            }
             this._phoneTable.AcceptChanges();
             MainForm.Instance.PostBackPhoneNumberForm(this._phoneTable);
             Close();
