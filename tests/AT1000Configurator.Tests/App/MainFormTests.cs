@@ -162,11 +162,14 @@ namespace AT1000Configurator.Tests.App
         {
             Run(form =>
             {
-                string imei = null;
-                Answer<IMEIForm>(f => { imei = Get<TextBox>(f, "imeiTextBox").Text; f.Close(); });
-                Click(form, "toolStripButton1");
-                WaitIdle(form);
-                Assert.Equal("356938035643809", imei);
+                foreach (string item in new[] { "toolStripButton1", "toolStripMenuItem4" })
+                {
+                    string imei = null;
+                    Answer<IMEIForm>(f => { imei = Get<TextBox>(f, "imeiTextBox").Text; f.Close(); });
+                    Click(form, item);
+                    WaitIdle(form);
+                    Assert.Equal("356938035643809", imei);
+                }
             });
         }
 
