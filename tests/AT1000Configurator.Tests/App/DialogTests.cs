@@ -1,0 +1,150 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Jalterex.ModuleConfiguration.AT1000;
+using Xunit;
+using static AT1000Configurator.Tests.App.MainFormDriver;
+
+namespace AT1000Configurator.Tests.App
+{
+    /// <summary>
+    /// One test a dialog: an edit made in the dialog that the global panel opens is posted into the
+    /// profile on Accept (and left out on Discard).
+    /// </summary>
+    public class DialogTests
+    {
+        /// <summary>
+        /// Answers the dialog T that the panel button opens, and returns the profile.
+        /// </summary>
+        static ProfileSet Edit<T>(MainForm form, string button, System.Action<T> answer) where T : Form
+        {
+            Answer<T>(answer);
+            Click(form, button);
+            return Profile(form);
+        }
+
+        /// <summary>
+        /// Runs body on a main window that holds Default 1.
+        /// </summary>
+        static void RunOnDefault(System.Action<MainForm> body)
+        {
+            Run(form =>
+            {
+                Click(form, "toolStripMenuItem1");
+                body(form);
+            });
+        }
+
+        [Fact]
+        public void OPlistDiscardLeavesTheProfileAndAcceptPostsTheEdit()
+        {
+            RunOnDefault(form =>
+            {
+                uint first = (uint)Edit<OPlist>(form, "opButton", f =>
+                {
+                    Get<DataGridView>(f, "opListDataGridView")[0, 0].Value = 77u;
+                    Click(f, "discardBtn");
+                }).OP.Rows[0][0];
+                Assert.NotEqual(77u, first);
+                ProfileSet profile = Edit<OPlist>(form, "opButton", f =>
+                {
+                    Get<DataGridView>(f, "opListDataGridView")[0, 0].Value = 77u;
+                    Click(f, "acceptBtn");
+                });
+                Assert.Equal(77u, profile.OP.Rows[0][0]);
+                Assert.Equal(200, profile.OP.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void MatrixFormPostsItsEntriesWithoutCommas()
+        {
+            RunOnDefault(form =>
+            {
+                ProfileSet profile = Edit<MatrixForm>(form, "profileButton", f =>
+                {
+                    Get<TextBox[]>(f, "matrixTextBoxes")[3].Text = "4,9";
+                    Click(f, "acceptBtn");
+                });
+                Assert.Equal("49", profile.PCMatrix.Rows[3][0]);
+            });
+        }
+
+        [Fact]
+        public void IOEventsFormPostsTheModeOfADoubleEventAndTheStateOfASingleOne()
+        {
+            RunOnDefault(form =>
+            {
+                ProfileSet profile = Edit<IOEventsForm>(form, "ioButton", f =>
+                {
+                    Control[] rows = Get<FlowLayoutPanel>(f, "eventsPanel").Controls.Cast<Control>().ToArray();
+                    Get<CheckBox>(rows[0], "enableCB").Checked = true;
+                    Get<RadioButton>(rows[0], "thirdCB").Checked = true;
+                    Get<CheckBox>(rows[2], "enableCB").Checked = true;
+                    Get<TextBox>(rows[2], "levelTB").Text = "42";
+                    Click(f, "acceptBtn");
+                });
+                Assert.Equal(15, profile.IOevent.Rows.Count);
+                Assert.Equal((byte)3, profile.IOevent.Rows[0]["Select"]);
+                Assert.Equal((byte)1, profile.IOevent.Rows[2]["Select"]);
+                Assert.Equal(42, profile.IOevent.Rows[2]["Level"]);
+            });
+        }
+
+        [Fact]
+        public void GeofencingFormPostsBorderAndZones()
+        {
+            RunOnDefault(form =>
+            {
+                ProfileSet profile = Edit<GeofencingForm>(form, "geoZoneButton", f =>
+                {
+                    Get<NumericUpDown>(f, "borderNumericUpDown").Value = 250;
+                    Get<DataGridView>(f, "zonesDataGridView")[1, 3].Value = 45.5;
+                    Click(f, "acceptBtn");
+                });
+                Assert.Equal(250u, profile.Geofence.Rows[0]["FrameBorderSize"]);
+                Assert.Equal(10, profile.GeofencingZone.Rows.Count);
+                Assert.Equal(45.5, (double)profile.GeofencingZone.Rows[3]["X"], 3);
+            });
+        }
+
+        [Fact]
+        public void MovementSensorFormPostsIntoTheColumnsItWasReadFrom()
+        {
+            RunOnDefault(form =>
+            {
+                ProfileSet profile = Edit<MovementSensorForm>(form, "msButton", f =>
+                {
+                    Get<CheckBox>(f, "enabledCheckBox").Checked = false;
+                    NumericUpDown[] values = Get<NumericUpDown[]>(f, "valueNumericUpDowns");
+                    values[0].Value = 11;
+                    values[1].Value = 22;
+                    values[2].Value = 33;
+                    Click(f, "acceptBtn");
+                });
+                DataRow row = profile.MovementSensor.Rows[0];
+                Assert.Equal("0", row["Enabled"].ToString());
+                Assert.Equal(new object[] { 11u, 22u, 33u }, new[] { row["ScanTimer"], row["MSmask"], row["MovStateTimer"] });
+            });
+        }
+
+        [Fact]
+        public void AuthorizedPhonesFormPostsAnAddedNumber()
+        {
+            RunOnDefault(form =>
+            {
+                int before = Profile(form).PhoneNumber.Rows.Count;
+                ProfileSet profile = Edit<AuthorizedPhonesForm>(form, "authPhoneButton", f =>
+                {
+                    DataGridView grid = Get<DataGridView>(f, "phonesDataGridView");
+                    grid.CurrentCell = grid[0, grid.NewRowIndex];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "+38761000000";
+                    Click(f, "acceptBtn");
+                });
+                Assert.Equal(before + 1, profile.PhoneNumber.Rows.Count);
+                Assert.Equal("+38761000000", profile.PhoneNumber.Rows[before]["PhoneNo"]);
+            });
+        }
+    }
+}
