@@ -758,7 +758,8 @@ namespace AT1000Configurator
 
         private void _port_FirmwareVersionReceived(object sender, FirmwareVersionReceivedEventArgs e)
         {
-            ChangeFirmware(e.FirmwareVersion);
+            // The status box and the message box belong to the UI thread.
+            Invoke(new MethodInvoker(() => ChangeFirmware(e.FirmwareVersion)));
         }
 
         private void _port_profileNotLoaded(object sender, ProfileNotLoadedEventArgs e)

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using AT1000Configurator.Common;
@@ -284,14 +283,13 @@ namespace AT1000Configurator.Tests.App
                 Click(form, "rescanComToolStripButton");
                 Get<ToolStripComboBox>(form, "comPortComboBox").SelectedItem = port;
                 string message = null;
-                Answer<Form>(f => { message = Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; });
+                bool onUiThread = false;
+                Answer<Form>(f => { message = Get<string>(f, "msgbox_text"); onUiThread = !f.InvokeRequired; f.DialogResult = DialogResult.OK; });
                 Click(form, "toolStripButton1");
                 WaitFor(() => form.IsDisposed || !form.Visible);
                 Assert.Equal(string.Format(Text("FirmwareError"), "1.1.3.x"), message);
+                Assert.True(onUiThread);
             }));
-            // The program has ended, but its port worker may still wait on the closed window: the
-            // next start gets a port of its own.
-            typeof(GpsSerialPort).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         [Fact]
