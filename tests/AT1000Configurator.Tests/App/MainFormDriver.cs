@@ -1,11 +1,11 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AT1000Configurator.Protocol;
+using AT1000Configurator.Tests.Protocol;
 using Jalterex.ModuleConfiguration.AT1000;
 
 namespace AT1000Configurator.Tests.App
@@ -161,27 +161,15 @@ namespace AT1000Configurator.Tests.App
         /// </summary>
         public static void StandIn(string options, Action<string> body)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs", "at1000-device")))
+            string port;
+            Process device = PortEvents.StartDevice(options, out port);
+            try
             {
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
+                body(port);
             }
-            ProcessStartInfo start = new ProcessStartInfo(Path.Combine(root, "stubs", "at1000-device"), options + " cat");
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            using (Process device = Process.Start(start))
+            finally
             {
-                try
-                {
-                    body(device.StandardOutput.ReadLine());
-                }
-                finally
-                {
-                    // cat ends with its input, and the script then stops the device.
-                    device.StandardInput.Close();
-                    device.WaitForExit(10000);
-                }
+                PortEvents.StopDevice(device);
             }
         }
 
