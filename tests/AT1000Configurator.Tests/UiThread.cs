@@ -73,9 +73,9 @@ namespace AT1000Configurator.Tests
         }
 
         /// <summary>
-        /// Called on the UI thread: runs action once, on this thread, as soon as a form of type
-        /// TForm is shown, also while another form's ShowDialog is waiting. When action throws, the
-        /// form is closed and Run rethrows the exception.
+        /// Called on the UI thread: runs action once, on this thread, as soon as a modal form of
+        /// type TForm is shown (a message box is a Form), also while another form's ShowDialog is
+        /// waiting. When action throws, the form is closed and Run rethrows the exception.
         /// </summary>
         public static void WhenShown<TForm>(Action<TForm> action) where TForm : Form
         {
@@ -84,7 +84,7 @@ namespace AT1000Configurator.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += (sender, e) =>
             {
-                TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
+                TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (form != null)
                 {
                     timer.Dispose();

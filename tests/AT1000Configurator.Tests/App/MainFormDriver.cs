@@ -115,22 +115,11 @@ namespace AT1000Configurator.Tests.App
         }
 
         /// <summary>
-        /// Runs answer on the next modal form of type T to show (a message box is a Form).
+        /// Runs answer on the next modal form of type T to show (see UiThread.WhenShown).
         /// </summary>
         public static void Answer<T>(Action<T> answer) where T : Form
         {
-            var timer = new System.Windows.Forms.Timer();
-            timer.Interval = 20;
-            timer.Tick += (sender, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    answer(form);
-                }
-            };
-            timer.Start();
+            UiThread.WhenShown(answer);
         }
 
         public static void Answer(DialogResult result)
