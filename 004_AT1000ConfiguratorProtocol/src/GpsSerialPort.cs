@@ -159,8 +159,8 @@ namespace AT1000Configurator.Protocol
         #region PortEvents
 
         /// <summary>
-        /// Runs on a SerialPort worker thread, and from FillBuffer in the worker loops, and appends
-        /// to _buffer while those loops read and clear it. No lock guards _buffer between the two.
+        /// Runs on a SerialPort worker thread and appends to _buffer while the worker loops read
+        /// and clear it. No lock guards _buffer between the two. Under Mono FillBuffer calls it.
         /// </summary>
         private void _port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -1189,12 +1189,15 @@ namespace AT1000Configurator.Protocol
         #region Private Methods
 
         /// <summary>
-        /// Reads what the port holds through the DataReceived handler, because Mono never raises
-        /// that event; called on every pass of the polling loops.
+        /// The buffer is filled by the DataReceived handler on the port's event thread. Mono never
+        /// raises that event, so there the polling loops read what the port holds through it here.
         /// </summary>
         private void FillBuffer()
         {
-            _port_DataReceived(_port, null);
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                _port_DataReceived(_port, null);
+            }
         }
 
         private void ClearBuffer()

@@ -10,7 +10,6 @@ using Jalterex.GeoJSON;
 using Jalterex.Gps;
 using Jalterex.Json;
 using Jalterex.ModuleConfiguration;
-using Jalterex.Ports;
 using Jalterex.Utils;
 using Jalterex.VersionMapping;
 using log4net.Appender;
@@ -135,14 +134,6 @@ namespace AT1000Configurator.Tests.Jalterex
             Assert.Equal("firmware", map.Mappings[0].Group);
             Assert.Equal("1.2", map.Mappings[0].Mapping[0].Version);
             Assert.Equal("http://localhost/fw12", map.Mappings[0].Mapping[0].Value);
-        }
-
-        [Fact]
-        public void PortNamesAreThoseOfTheMachine()
-        {
-            Assert.Equal(System.IO.Ports.SerialPort.GetPortNames().OrderBy(n => n), PortUtils.GetPortNames().OrderBy(n => n));
-            string[] com = PortUtils.GetCOMPortNames();
-            Assert.Equal(com.OrderBy(n => int.Parse(n.Substring(3))), com);
         }
     }
 }

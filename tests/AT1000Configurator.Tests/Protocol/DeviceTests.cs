@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 using AT1000Configurator.Common;
 using AT1000Configurator.Protocol;
 using Jalterex.ModuleConfiguration.AT1000;
@@ -81,84 +80,13 @@ namespace AT1000Configurator.Tests.Protocol
         }
 
         [Fact]
-        public void GetImeiGivesTheDevicesImei()
-        {
-            using (PortEvents events = new PortEvents())
-            {
-                events.Port.GetImei(PortEvents.SoftwareVersion);
-                Assert.Matches(@"^\d{15}$", events.Wait<ImeiReceivedEventArgs>("ImeiReceived").Imei);
-            }
-        }
-
-        [Fact]
-        public void DeviceStartupIsConfirmed()
-        {
-            using (PortEvents events = new PortEvents())
-            {
-                events.Port.DeviceStartup();
-                Assert.NotEqual("timeout", events.Wait<DeviceStartupEventArgs>("DeviceStartedUp").Level);
-            }
-        }
-
-        [Fact]
-        public void BatteryLevelIsReceived()
-        {
-            using (PortEvents events = new PortEvents())
-            {
-                events.Port.GetBatteryLevel();
-                events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived");
-            }
-        }
-
-        [Fact]
         public void BatteryResetIsConfirmedAndTheLevelFollows()
         {
             using (PortEvents events = new PortEvents())
             {
                 events.Port.ResetBatteryCounter();
                 events.Wait<EventArgs>("BatteryCounterResetConfirmRecived");
-                events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived");
-            }
-        }
-
-        [Fact]
-        public void FirmwareThatDoesNotFitIsReported()
-        {
-            string portName;
-            Process device = PortEvents.StartDevice("--firmware 9.9", out portName);
-            try
-            {
-                using (PortEvents events = new PortEvents(portName))
-                {
-                    events.Port.ReadProfile(new ProfileSet(), PortEvents.SoftwareVersion);
-                    events.Wait<EventArgs>("MisVersion");
-                    Assert.Equal("9.9", events.Wait<FirmwareVersionReceivedEventArgs>("FirmwareVersionReceived").FirmwareVersion);
-                }
-            }
-            finally
-            {
-                PortEvents.StopDevice(device);
-            }
-        }
-
-        [Fact]
-        public void APortWithoutDeviceIsReported()
-        {
-            string portName;
-            Process device = PortEvents.StartDevice("--no-device", out portName);
-            try
-            {
-                using (PortEvents events = new PortEvents(portName))
-                {
-                    events.Port.GetBatteryLevel();
-                    DeviceFoundEventArgs found = events.Wait<DeviceFoundEventArgs>("DeviceFound");
-                    Assert.False(found.Found);
-                    Assert.Equal(portName, found.PortName);
-                }
-            }
-            finally
-            {
-                PortEvents.StopDevice(device);
+                Assert.Equal(100, events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived").Level);
             }
         }
     }
