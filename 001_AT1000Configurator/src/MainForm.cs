@@ -548,7 +548,8 @@ namespace AT1000Configurator
         /// <summary>
         /// Compares _profile with p cell by cell, walking _profile's tables. The Version column is
         /// skipped, so restamping on save never counts as a change. p must have every table of
-        /// _profile and at least as many rows and columns in each.
+        /// _profile and as many columns in each. A table other than Parameters (whose Version row
+        /// the device read-back lacks) with another number of rows is a change.
         /// </summary>
         private bool CompareProfile(ProfileSet p)
         {
@@ -560,6 +561,10 @@ namespace AT1000Configurator
 
             foreach (DataTable tb in _profile.Tables)
             {
+                if (tb.TableName != "Parameters" && tb.Rows.Count != p.Tables[tb.TableName].Rows.Count)
+                {
+                    return false;
+                }
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
                     for (int a = 0; a < tb.Columns.Count; a++)

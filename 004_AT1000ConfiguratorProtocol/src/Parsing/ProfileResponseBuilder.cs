@@ -10,13 +10,13 @@ namespace AT1000Configurator.Protocol.Parsing
     internal class ProfileResponseBuilder
     {
         /// <summary>
-        /// Each packet is "P:name:" followed by characters up to the end token; the group repeats
-        /// per character, so only the last one is captured.
+        /// Each packet is "P:name:" followed by characters, or none, up to the end token; the group
+        /// repeats per character, so only the last one is captured.
         /// </summary>
         private static readonly string _ProfilePacketPattern = 
             string.Format(
                 Globalization.FormatProvider, 
-                @"P:(\w+|\w+_\w+|P:Version):([^{0}])+{0}", 
+                @"P:(\w+|\w+_\w+|P:Version):([^{0}])*{0}", 
                 Constants.ResponsePacketEndToken);
 
         private static readonly Regex _ProfilePacketRegex = new Regex(_ProfilePacketPattern,

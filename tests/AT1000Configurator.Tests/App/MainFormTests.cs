@@ -15,7 +15,7 @@ using static AT1000Configurator.Tests.App.MainFormDriver;
 namespace AT1000Configurator.Tests.App
 {
     /// <summary>
-    /// One test a job of the main window (PLAN.md jobs 1 to 15).
+    /// One test a job of the main window.
     /// </summary>
     public class MainFormTests
     {
@@ -54,14 +54,15 @@ namespace AT1000Configurator.Tests.App
         [Fact]
         public void Job02_RescanListsTheDevicePortAndChoosingItSetsTheSerialPort()
         {
-            Run(form =>
+            Run(form => StandIn("", port =>
             {
                 ToolStripComboBox ports = Get<ToolStripComboBox>(form, "comPortComboBox");
-                ports.Items.Clear();
+                Assert.DoesNotContain(port, ports.Items.Cast<string>());
                 Click(form, "rescanComToolStripButton");
-                ports.SelectedItem = Port;
-                Assert.Equal(Port, GpsSerialPort.Instance.PortName);
-            });
+                Assert.Contains(port, ports.Items.Cast<string>());
+                ports.SelectedItem = port;
+                Assert.Equal(port, GpsSerialPort.Instance.PortName);
+            }));
         }
 
         [Fact]
@@ -145,6 +146,7 @@ namespace AT1000Configurator.Tests.App
             {
                 Click(form, "toolStripMenuItem1");
                 Box(form, "GprsApn").Text = "written.apn";
+                Box(form, "SmsPassword").Text = "";
                 Profile(form).Tables["PCMatrix"].Rows[3][0] = "5";
                 bool[] marked = null;
                 Answer<MatrixForm>(f => { marked = Get<TextBox[]>(f, "matrixTextBoxes").Select(b => b.BackColor != SystemColors.Window).ToArray(); f.Close(); });
@@ -310,19 +312,23 @@ namespace AT1000Configurator.Tests.App
         }
 
         [Fact]
-        public void Job15_UnsavedChangesAreOfferedForSavingOnClose()
+        public void Job15_UnsavedChangesAreOfferedForSavingOnLoadAndClose()
         {
             Run(form =>
             {
+                int offered = 0;
                 Click(form, "toolStripMenuItem1");
+                Profile(form).Tables["PhoneNumber"].Rows.Add("+385910000000");
+                Answer<Form>(f => { offered++; f.DialogResult = DialogResult.No; });
+                Click(form, "toolStripMenuItem2");
+                Assert.Equal(1, offered);
                 Box(form, "GprsApn").Text = "unsaved.apn";
                 AnswerFile(null);
                 Click(form, "saveToFileStripButton");
                 Assert.Equal(Text("ProfileNotSaved"), Status(form));
-                bool offered = false;
-                Answer<Form>(f => { offered = true; f.DialogResult = DialogResult.No; });
+                Answer<Form>(f => { offered++; f.DialogResult = DialogResult.No; });
                 form.Close();
-                Assert.True(offered);
+                Assert.Equal(2, offered);
             });
         }
     }
