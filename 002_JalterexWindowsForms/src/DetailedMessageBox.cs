@@ -635,49 +635,49 @@ namespace Jalterex.Windows.Forms
                     // The details button counts here because it shares the row with the answer
                     // buttons.
                     buttonsWidth = detailsButton.Width + btnAbort.Width + btnRetry.Width + btnIgnore.Width + widthFactor;
-                    if (buttonsWidth > initialFormLength)
+                    if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.OK:
                     buttonsWidth = detailsButton.Width + btnOK.Width + widthFactor;
-                    if (buttonsWidth > initialFormLength)
+                    if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.OKCancel:
                     buttonsWidth = detailsButton.Width + btnOK.Width + btnCancel.Width + widthFactor;
-                    if (buttonsWidth > initialFormLength)
+                    if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.RetryCancel:
                     buttonsWidth = detailsButton.Width + btnRetry.Width + btnCancel.Width + widthFactor;
-                    if (buttonsWidth > initialFormLength)
+                    if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.YesNo:
                     buttonsWidth = detailsButton.Width + btnYes.Width + btnNo.Width + widthFactor;
-                    if (buttonsWidth > initialFormLength)
+                    if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.YesNoCancel:
                     buttonsWidth = detailsButton.Width + btnYes.Width + btnNo.Width + btnCancel.Width + widthFactor;
-                    if (buttonsWidth > initialFormLength)
+                    if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.AbortIgnore:
                     buttonsWidth = detailsButton.Width + btnAbort.Width + btnIgnore.Width + widthFactor;
-                    if (buttonsWidth > initialFormLength)
+                    if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
@@ -706,7 +706,7 @@ namespace Jalterex.Windows.Forms
                 Height -= heighFactor;
                 // Same sizing rule as FrmError_Load, using the buttonsWidth that it stored.
                 int initialFormLength = messageTextLabel.Width + pictureBox.Width;
-                if (buttonsWidth > initialFormLength)
+                if (buttonsWidth > initialFormLength + widthFactor)
                     Width = buttonsWidth;
                 else
                     Width = initialFormLength + widthFactor;

@@ -72,26 +72,23 @@ namespace AT1000Configurator.Tests.WindowsForms
             Assert.Equal(expected, result);
         }
 
-        [Theory]
-        [InlineData(DetailedMessageBoxIcon.None, false)]
-        [InlineData(DetailedMessageBoxIcon.Error, true)]
-        [InlineData(DetailedMessageBoxIcon.Question, true)]
-        [InlineData(DetailedMessageBoxIcon.Exclamation, true)]
-        [InlineData(DetailedMessageBoxIcon.Information, true)]
-        [InlineData(DetailedMessageBoxIcon.ConnectionError, true)]
-        public void IconIsShownBesideTheText(DetailedMessageBoxIcon icon, bool shown)
+        [Fact]
+        public void IconIsShownBesideTheText()
         {
-            bool? hasImage = null;
-            UiThread.Run(() =>
+            var images = Enumerable.Range(0, 6).Select(icon => UiThread.Run(() =>
             {
+                object image = null;
                 UiThread.WhenShown<DetailedMessageBox>(box =>
                 {
-                    hasImage = Find<PictureBox>(box, "pictureBox").Image != null;
+                    image = Find<PictureBox>(box, "pictureBox").Image;
+                    Assert.True(Find<Label>(box, "messageTextLabel").Right <= box.ClientSize.Width);
                     box.Close();
                 });
-                DetailedMessageBox.Show("text", "details", "caption", DetailedMessageBoxButtons.OK, icon);
-            });
-            Assert.Equal(shown, hasImage);
+                DetailedMessageBox.Show("Check OK with Information icon", "", "", DetailedMessageBoxButtons.OK, (DetailedMessageBoxIcon)icon);
+                return image == null ? null : System.Convert.ToBase64String((byte[])new System.Drawing.ImageConverter().ConvertTo(image, typeof(byte[])));
+            })).ToList();
+            Assert.Null(images[0]);
+            Assert.Equal(6, images.Distinct().Count());
         }
 
         [Fact]
