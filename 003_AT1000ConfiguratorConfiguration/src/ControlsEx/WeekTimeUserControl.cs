@@ -130,7 +130,7 @@ namespace AT1000Configurator.Configuration.ControlsEx
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 2;
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle());
-            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 20F));
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.Size = new System.Drawing.Size(287, 232);
             this.tableLayoutPanel1.TabIndex = 0;
             // 

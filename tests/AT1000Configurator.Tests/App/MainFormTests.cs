@@ -264,7 +264,13 @@ namespace AT1000Configurator.Tests.App
                 string before = Profile(form).Tables["ProfileData"].Rows[0]["AqWeekTime"].ToString();
                 Answer<WeekTimeForm>(f =>
                 {
-                    CheckedListBox days = Get<CheckedListBox>(Get<WeekTimeUserControl>(f, "weekTimeUserControl"), "daysCheckedListBox");
+                    WeekTimeUserControl week = Get<WeekTimeUserControl>(f, "weekTimeUserControl");
+                    CheckedListBox days = Get<CheckedListBox>(week, "daysCheckedListBox");
+                    DataGridView slots = Get<DataGridView>(week, "timeGridView");
+                    // A user sees and clicks what the parent shows: room for a day and for a slot.
+                    Func<Control, int> room = c => Rectangle.Intersect(c.Bounds, c.Parent.ClientRectangle).Height;
+                    Assert.True(room(days) >= days.ItemHeight, "no room for the week days");
+                    Assert.True(room(slots) >= slots.ColumnHeadersHeight + slots.RowTemplate.Height, "no room for the time slots");
                     days.SetItemChecked(0, !days.GetItemChecked(0));
                     Click(f, "acceptButton");
                 });
