@@ -458,6 +458,7 @@ namespace AT1000Configurator.Configuration
             // 
             this.saveButton.Dock = DockStyle.Fill;
             this.saveButton.Location = new Point(68, 93);
+            this.saveButton.Margin = new Padding(3, 2, 3, 2);
             this.saveButton.Name = "saveButton";
             this.saveButton.Size = new Size(114, 20);
             this.saveButton.TabIndex = 5;
@@ -582,6 +583,7 @@ namespace AT1000Configurator.Configuration
             // 
             this.sendButton.Dock = DockStyle.Fill;
             this.sendButton.Location = new Point(68, 204);
+            this.sendButton.Margin = new Padding(3, 2, 3, 2);
             this.sendButton.Name = "sendButton";
             this.sendButton.Size = new Size(114, 20);
             this.sendButton.TabIndex = 8;
