@@ -92,9 +92,9 @@ namespace AT1000Configurator
             // 
             this.comPortComboBox.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.comPortComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comPortComboBox.DropDownWidth = 50;
+            this.comPortComboBox.DropDownWidth = 120;
             this.comPortComboBox.Name = "comPortComboBox";
-            this.comPortComboBox.Size = new System.Drawing.Size(75, 25);
+            this.comPortComboBox.Size = new System.Drawing.Size(120, 25);
             this.comPortComboBox.SelectedIndexChanged += new System.EventHandler(this.comPortComboBox_SelectedIndexChanged);
             // 
             // toolStripDropDownButton1
