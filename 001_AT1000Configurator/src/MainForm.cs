@@ -674,7 +674,7 @@ namespace AT1000Configurator
 
         private void _port_Error(object sender, GpsSerialPortErrorEventArgs e)
         {
-            if (e.Error != null)
+            if (e.Error != null && IsHandleCreated)
             {
                 InvokeAfterSerialPortAction();
                 
@@ -786,6 +786,12 @@ namespace AT1000Configurator
 
         private void _port_ProfileReceived(object sender, ProfileReceivedEventArgs e)
         {
+            // ChangeFirmware's Application.Exit closes the window while the port worker goes on:
+            // what it reports then is dropped, as Invoke on the closed window throws.
+            if (!IsHandleCreated)
+            {
+                return;
+            }
             string msg = "";
             switch(e.Result)
             {

@@ -8,6 +8,7 @@ using AT1000Configurator.Common;
 using AT1000Configurator.Configuration;
 using AT1000Configurator.Configuration.ControlsEx;
 using AT1000Configurator.Protocol;
+using AT1000Configurator.Tests.Protocol;
 using Jalterex.ModuleConfiguration.AT1000;
 using Xunit;
 using static AT1000Configurator.Tests.App.MainFormDriver;
@@ -291,8 +292,15 @@ namespace AT1000Configurator.Tests.App
                 string message = null;
                 bool onUiThread = false;
                 Answer<Form>(f => { message = Get<string>(f, "msgbox_text"); onUiThread = !f.InvokeRequired; f.DialogResult = DialogResult.OK; });
-                Click(form, "toolStripButton1");
-                WaitFor(() => form.IsDisposed || !form.Visible);
+                using (PortEvents events = new PortEvents(port))
+                {
+                    Click(form, "toolStripButton1");
+                    WaitFor(() => form.IsDisposed || !form.Visible);
+                    // The port worker goes on after the window closed. These handlers, added after
+                    // the form's, hear its ProfileReceived only when the form's came back: a throw
+                    // there went on out of the worker and ended the program with code 255.
+                    events.Wait<ProfileReceivedEventArgs>("ProfileReceived");
+                }
                 Assert.Equal(string.Format(Text("FirmwareError"), "1.1.3.x"), message);
                 Assert.True(onUiThread);
             }));
