@@ -8,6 +8,7 @@ using AT1000Configurator.Common;
 using AT1000Configurator.Configuration;
 using AT1000Configurator.Configuration.ControlsEx;
 using AT1000Configurator.Protocol;
+using AT1000Configurator.Tests.Protocol;
 using Jalterex.ModuleConfiguration.AT1000;
 using Xunit;
 using static AT1000Configurator.Tests.App.MainFormDriver;
@@ -266,7 +267,13 @@ namespace AT1000Configurator.Tests.App
                 string before = Profile(form).Tables["ProfileData"].Rows[0]["AqWeekTime"].ToString();
                 Answer<WeekTimeForm>(f =>
                 {
-                    CheckedListBox days = Get<CheckedListBox>(Get<WeekTimeUserControl>(f, "weekTimeUserControl"), "daysCheckedListBox");
+                    WeekTimeUserControl week = Get<WeekTimeUserControl>(f, "weekTimeUserControl");
+                    CheckedListBox days = Get<CheckedListBox>(week, "daysCheckedListBox");
+                    DataGridView slots = Get<DataGridView>(week, "timeGridView");
+                    // A user sees and clicks what the parent shows: room for a day and for a slot.
+                    Func<Control, int> room = c => Rectangle.Intersect(c.Bounds, c.Parent.ClientRectangle).Height;
+                    Assert.True(room(days) >= days.ItemHeight, "no room for the week days");
+                    Assert.True(room(slots) >= slots.ColumnHeadersHeight + slots.RowTemplate.Height, "no room for the time slots");
                     days.SetItemChecked(0, !days.GetItemChecked(0));
                     Click(f, "acceptButton");
                 });
@@ -287,8 +294,15 @@ namespace AT1000Configurator.Tests.App
                 string message = null;
                 bool onUiThread = false;
                 Answer<Form>(f => { message = Get<string>(f, "msgbox_text"); onUiThread = !f.InvokeRequired; f.DialogResult = DialogResult.OK; });
-                Click(form, "toolStripButton1");
-                WaitFor(() => form.IsDisposed || !form.Visible);
+                using (PortEvents events = new PortEvents(port))
+                {
+                    Click(form, "toolStripButton1");
+                    WaitFor(() => form.IsDisposed || !form.Visible);
+                    // The port worker goes on after the window closed. These handlers, added after
+                    // the form's, hear its ProfileReceived only when the form's came back: a throw
+                    // there went on out of the worker and ended the program with code 255.
+                    events.Wait<ProfileReceivedEventArgs>("ProfileReceived");
+                }
                 Assert.Equal(string.Format(Text("FirmwareError"), "1.1.3.x"), message);
                 Assert.True(onUiThread);
             }));
