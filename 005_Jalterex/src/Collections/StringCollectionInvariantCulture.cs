@@ -5,8 +5,8 @@ using System.Collections.Specialized;
 namespace Jalterex.Collections
 {
     /// <summary>
-    /// IList over a StringCollection. Contains and IndexOf compare with the invariant culture,
-    /// optionally ignoring case, while Add, Remove and the indexer pass straight through.
+    /// IList over a StringCollection. Contains, IndexOf and Remove compare with the invariant
+    /// culture, optionally ignoring case, while Add and the indexer pass straight through.
     /// </summary>
     public class StringCollectionInvariantCulture : IList
     {
@@ -76,17 +76,14 @@ namespace Jalterex.Collections
 
         public int IndexOf(string value)
         {
-            // The whole list is scanned and pos is overwritten, so the last matching index is
-            // returned, or -1 when none match.
-            int pos = -1;
-
+            // The first matching index is returned, or -1 when none match.
             for (int i = 0; i < _collection.Count; i++)
             {
                 if (_comparer.Compare(value, _collection[i]) == 0)
-                    pos = i;
+                    return i;
             }
 
-            return pos;
+            return -1;
         }
 
         public void Insert(int index, string value)
@@ -96,7 +93,9 @@ namespace Jalterex.Collections
 
         public void Remove(string value)
         {
-            _collection.Remove(value);
+            int index = IndexOf(value);
+            if (index >= 0)
+                _collection.RemoveAt(index);
         }
 
         public void RemoveAt(int index)

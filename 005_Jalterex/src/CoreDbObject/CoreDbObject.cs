@@ -18,8 +18,8 @@ namespace Jalterex.CoreDbObject
 		// Hosts should call this method to attach object into transaction scope
         internal void AcceptOuterTransaction(CoreDbTran<TTransaction, TConnection> outerTransaction)
         {
-            // Attaching again to the same transaction is allowed but subscribes the Disposing
-            // handler a second time. Attaching to a different transaction while attached throws.
+            // Attaching again to the same transaction is allowed and keeps one Disposing handler.
+            // Attaching to a different transaction while attached throws.
             if (outerTransaction == null)
             {
                 throw new ArgumentNullException("outerTransaction", "CoreDbObject.AcceptOuterTransaction()");
@@ -31,6 +31,7 @@ namespace Jalterex.CoreDbObject
             }
 
             _outerTransaction = outerTransaction;
+            _outerTransaction.Disposing -= new EventHandler(this.DisposingTransactionHandler);
             _outerTransaction.Disposing += new EventHandler(this.DisposingTransactionHandler);
         }
 

@@ -143,8 +143,9 @@ namespace Jalterex.Globalization {
         /// </summary>
         public string VolumeUnits {
             get {
-                // Volume is always labelled in litres, even under Imperial, although
-                // DisplayUnitsFromL returns gallons in that case.
+                if (measurementSystem == MeasurementSystem.Imperial) {
+                    return LocalizedUnitsStringFromUnits(Units.Gal);
+                }
                 return Properties.Resources.LiterAbbreviation;
             }
         }

@@ -47,9 +47,10 @@ namespace Jalterex.Globalization
 
         public static TimeSpan GetUtcOffsetFromUtcTime(TimeZoneInfo timeZone, DateTime utcDateTime)
         {
-            // The standard offset is added first so the daylight check runs against the zone's
-            // local wall time, not against UTC.
-            return GetUtcOffset(timeZone, utcDateTime + timeZone.StandardUtcOffset);
+            // The daylight check runs against the zone's local wall time, not against UTC. The
+            // offset found at standard time gives that wall time, so the hour after the autumn
+            // change, which standard time still puts before the daylight end, reads as standard.
+            return GetUtcOffset(timeZone, utcDateTime + GetUtcOffset(timeZone, utcDateTime + timeZone.StandardUtcOffset));
         }
 
         public static TimeSpan GetUtcOffset(TimeZoneInfo timeZone, DateTime targetDateTime)

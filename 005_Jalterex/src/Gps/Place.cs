@@ -347,14 +347,13 @@ namespace Jalterex.Gps
 					{
 						value = valueTypes[0];
 						// In "a&b", b is the parent type and must be an integer, or int.Parse
-						// throws. A missing or unnamed parent of that type empties the result and
-						// stops the search.
+						// throws. A missing or unnamed parent of that type empties this
+						// alternative and the search goes on to the next.
 						parent = FindFirst((PlaceFieldType)int.Parse(valueTypes[1], CultureInfo.InvariantCulture));
 						if (parent == null || string.IsNullOrEmpty(parent.Name))
 						{
 							value = string.Empty;
 							nameFormatComplete = false;
-							break;
 						}
 					}
 				}
@@ -364,14 +363,12 @@ namespace Jalterex.Gps
 				if (int.TryParse(value.TrimStart(new char[] { '&' }), NumberStyles.Integer, CultureInfo.InvariantCulture, out typeInt))
 				{
 					fields = FindAll((PlaceFieldType)typeInt);
-					// this is type, not name
-					if (fields.Count > 0)
-					{
-						nameFormatComplete = false;
-					}
-					else
+					// a found type completes the name; a missing one empties the value and the
+					// search goes on to the next alternative
+					if (fields.Count == 0)
 					{
 						value = string.Empty;
+						nameFormatComplete = false;
 					}
 				}
 

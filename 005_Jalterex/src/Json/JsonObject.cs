@@ -4,14 +4,14 @@ using System.IO;
 namespace Jalterex.Json {
     /// <summary>
     /// Writes a JSON object of name/value pairs. Pairs are kept in a dictionary keyed by
-    /// JsonString, so adding a name that is already present throws from Dictionary.Add.
+    /// name, so adding a name that is already present throws from Dictionary.Add.
     /// </summary>
     public sealed class JsonObject : JsonValue {
 
-        Dictionary<JsonString, JsonValue> _paireDict = new Dictionary<JsonString, JsonValue>();
+        Dictionary<string, JsonValue> _paireDict = new Dictionary<string, JsonValue>();
 
         public void Add(string name, JsonValue value) {
-            _paireDict.Add(new JsonString(name), value);
+            _paireDict.Add(name, value);
         }
 
         public void Add(string name, string value) {
@@ -46,7 +46,7 @@ namespace Jalterex.Json {
                 }
 
                 // pair.key
-                pair.Key.Save(writer);
+                new JsonString(pair.Key).Save(writer);
 
                 // splitter ':'
                 writer.Write(":");

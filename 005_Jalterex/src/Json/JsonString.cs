@@ -42,9 +42,9 @@ namespace Jalterex.Json
             // using chars to handle UTF-16 (surrogate pairs)
             foreach (char chr in chrs)
             {
-                // Control characters below 0x20 other than those listed are dropped. Slash, quote
-                // and backslash get a backslash. Surrogate halves pass through unchanged, which
-                // keeps pairs intact.
+                // Control characters below 0x20 other than those listed are written as \u00XX.
+                // Slash, quote and backslash get a backslash. Surrogate halves pass through
+                // unchanged, which keeps pairs intact.
                 if (chr == (char)0x08)
                     parts.Add("\\b");
                 else if (chr == '\t')
@@ -63,6 +63,8 @@ namespace Jalterex.Json
                     parts.Add("\\" + chr);
                 else if (chr > (char)0x1F)
                     parts.Add(chr.ToString());
+                else
+                    parts.Add("\\u" + ((int)chr).ToString("X4"));
             }
             return "\"" + string.Join("", parts.ToArray()) + "\"";
         }

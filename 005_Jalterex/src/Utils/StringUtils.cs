@@ -165,8 +165,10 @@ namespace Jalterex.Utils
 			}
 			else
 			{
-				// Otherwise the existing port text, colon included, is swapped for the new one.
-				result = url.Replace(portInUrl, ":" + port);
+				// Otherwise the existing port text, colon included, is swapped for the new one where
+				// the regex found it.
+				Group portGroup = urlRegex.Match(url).Groups["port"];
+				result = url.Remove(portGroup.Index, portGroup.Length).Insert(portGroup.Index, ":" + port);
 			}
 			
 			return result;

@@ -21,6 +21,7 @@ namespace AT1000Configurator.Tests.Jalterex
             Assert.Equal(100, imperial.FromDisplayUnits(62.137119, "Kmph"), 3);
             Assert.Equal("mph", imperial.DisplayLocalizedUnitsStringFromMetricUnitsString("kmph"));
             Assert.Equal("mi", imperial.DistanceUnits);
+            Assert.Equal("gal", imperial.VolumeUnits);
             Assert.Equal("8.1 mpg", imperial.FormatFuelEfficiencyUnits("8.1 {0}"));
             Assert.Equal("12 L/100 km", new DisplayUnitsConverter(MeasurementSystem.Metric).FormatFuelEfficiencyUnits("12 {0}"));
         }
@@ -64,6 +65,14 @@ namespace AT1000Configurator.Tests.Jalterex
         public void UtcOffsetFollowsDaylightTimeOfBothHemispheres(string zone, int month, int hours)
         {
             Assert.Equal(TimeSpan.FromHours(hours), TimeZoneUtils.GetUtcOffset(new TimeZoneInfo(zone), new DateTime(2026, month, 15)));
+        }
+
+        [Fact]
+        public void UtcOffsetFromUtcTimeIsStandardFromTheAutumnChangeOn()
+        {
+            TimeZoneInfo prague = new TimeZoneInfo("Europe/Prague");
+            Assert.Equal(TimeSpan.FromHours(2), TimeZoneUtils.GetUtcOffsetFromUtcTime(prague, new DateTime(2026, 10, 25, 0, 30, 0)));
+            Assert.Equal(TimeSpan.FromHours(1), TimeZoneUtils.GetUtcOffsetFromUtcTime(prague, new DateTime(2026, 10, 25, 1, 30, 0)));
         }
 
         class AppSettings : TAppUICultureSettingsBase

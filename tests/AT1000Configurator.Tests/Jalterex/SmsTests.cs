@@ -25,6 +25,7 @@ namespace AT1000Configurator.Tests.Jalterex
 
             Assert.Equal("31641600986", sms.getOriginatingAddressString());
             Assert.Equal("sms-deliver [number=31641600986 How are you?]", sms.ToString());
+            Assert.False(sms.getMoreMessagesToSend()); // TP-MMS set in 04: no more messages
             TimeAbsoluteFormat stamp = sms.getServiseCentreTimeStamp();
             Assert.Equal(new byte[] { 2, 8, 26, 19, 37, 41 }, new[] { stamp.getYear(), stamp.getMonth(), stamp.getDay(), stamp.getHour(), stamp.getMinute(), stamp.getSecond() });
         }
@@ -47,18 +48,27 @@ namespace AT1000Configurator.Tests.Jalterex
             sms.setOriginatingAddress("31641600986");
             sms.setServiceCentreTimeStamp(new TimeAbsoluteFormat(Hex(Scts)));
 
-            Assert.Equal(Hex("100B911346610089F60000" + Scts + "00"), sms.getMessageData());
+            Assert.Equal(Hex("240B911346610089F60000" + Scts + "00"), sms.getMessageData());
+            Assert.True(sms.getStatusReportIndication());
+            sms.setStatusReportIndication(false);
+            sms.setMoreMessagesToSend(true);
+            Assert.Equal(0, sms.getMessageData()[0]);
         }
 
-        [Fact]
-        public void StatusReportIsDecodedAndEncodedBack()
+        [Theory]
+        [InlineData("07000005E8329BFD06", "hello")] // all three optional fields
+        [InlineData("0405E8329BFD06", "hello")]     // no DCS: the default alphabet
+        [InlineData("06080400480069", "Hi")]         // UCS-2: the length counts octets
+        public void StatusReportIsDecodedAndEncodedBack(string optional, string text)
         {
-            // Reference 42, recipient, SC time stamp, discharge time, status 0, all three optional fields.
-            byte[] pdu = Hex("062A0B911346610089F6" + Scts + "20806291731508" + "00" + "07000005E8329BFD06");
+            // TP-SRQ and TP-MMS (no more messages), reference 42, recipient, SC time stamp, discharge time, status 0.
+            byte[] pdu = Hex("262A0B911346610089F6" + Scts + "20806291731508" + "00" + optional);
             SmsStatusReport report = new SmsStatusReport(pdu, Smsc, 0x91);
 
-            Assert.Equal("sms-status-report [number=31641600986 status=0 ref=42 hello]", report.ToString());
+            Assert.Equal("sms-status-report [number=31641600986 status=0 ref=42 " + text + "]", report.ToString());
             Assert.Equal(pdu, report.getMessageData());
+            Assert.True(report.getStatusReportQualifier());
+            Assert.False(report.getMoreMessagesToSend());
         }
 
         [Fact]
@@ -78,6 +88,7 @@ namespace AT1000Configurator.Tests.Jalterex
             TimeAbsoluteFormat stamp = new TimeAbsoluteFormat(new DateTime(2026, 12, 13, 10, 5, 9, DateTimeKind.Utc));
 
             Assert.Equal(Hex("62213101509000"), stamp.getData());
+            Assert.EndsWith("15 min * -20.", new TimeAbsoluteFormat(Hex("6221310150900A")).ToString());
             Assert.Equal(10, TimeRelativeFormat.getTimeForMinutes(7).getTotalMinutes());
             Assert.Equal(2 * 1440, TimeRelativeFormat.getTimeForMinutes(2 * 1440).getTotalMinutes());
         }

@@ -45,14 +45,15 @@ namespace AT1000Configurator.Tests.Jalterex
         public void JsonTextIsValid()
         {
             JsonObject o = new JsonObject();
-            o.Add("name", "a,b/\"c\"\r\n");
+            o.Add("name", "a,b/\"c\"\r\n\u0001");
             o.Add("n", 1.5);
             JsonArray a = new JsonArray();
             a.Add(true);
             a.Add(2);
             o.Add("list", a);
 
-            Assert.Equal("{\"name\":\"a,b\\/\\\"c\\\"\\r\\n\",\"n\":1.5,\"list\":[true,2]}", o.ToString());
+            Assert.Equal("{\"name\":\"a,b\\/\\\"c\\\"\\r\\n\\u0001\",\"n\":1.5,\"list\":[true,2]}", o.ToString());
+            Assert.Throws<ArgumentException>(() => o.Add("n", 2));
         }
 
         [Fact]
@@ -78,6 +79,7 @@ namespace AT1000Configurator.Tests.Jalterex
             Assert.Equal("app/api", StringUtils.ParseVirtualUrl("https://server:8443/app/api"));
             Assert.Equal("http://server:80/app", StringUtils.BuildFullUrl("server", "http", 80, "app"));
             Assert.Equal("https://server:9000/app", StringUtils.ReplacePortInUrl("https://server:8443/app", 9000));
+            Assert.Equal("http://cam:81/v?range=0:8000", StringUtils.ReplacePortInUrl("http://cam:80/v?range=0:8000", 81));
             Assert.Equal("1.2:05", StringUtils.StringFromTimeSpan(new TimeSpan(1, 2, 5, 30)));
             Assert.Equal("a_b", StringUtils.ReplaceInvalidFileNameChars("a/b", '_'));
         }
@@ -118,9 +120,11 @@ namespace AT1000Configurator.Tests.Jalterex
             Assert.Equal(new[] { 1, 2 }, new GenericEnumerable<int>(new ArrayList { 1, 2 }).ToArray());
 
             StringCollectionInvariantCulture names = new StringCollectionInvariantCulture(true);
-            names.AddRange(new[] { "COM1", "com2" });
+            names.AddRange(new[] { "COM1", "com2", "com1" });
             Assert.True(names.Contains("COM2"));
             Assert.Equal(0, names.IndexOf("com1"));
+            names.Remove("COM2");
+            Assert.False(names.Contains("com2"));
             Assert.False(new StringCollectionInvariantCulture(false).Contains("x"));
         }
 

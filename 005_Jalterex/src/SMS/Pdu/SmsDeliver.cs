@@ -93,14 +93,14 @@ namespace Jalterex.SMS.Pdu {
         public SmsDeliver(string smsCenter, bool moreMessagesToSend, bool replyPath, bool userHeaderIndicator, bool statusReportIndication) : base(smsCenter) {
             // messageType always is PduMessage.DELIVER
             this.messageHeader = 0;
-            // Header bits: 4 = more messages to send, 16 = status report indication, 64 = user
-            // data header present, 128 = reply path. Bits 0-1 stay zero, which is the deliver
-            // message type.
-            if (moreMessagesToSend) {
+            // Header bits: 4 = no more messages to send (TP-MMS), 32 = status report indication,
+            // 64 = user data header present, 128 = reply path. Bits 0-1 stay zero, which is the
+            // deliver message type.
+            if (!moreMessagesToSend) {
                 this.messageHeader += 4;
             }
             if (statusReportIndication) {
-                this.messageHeader += 16;
+                this.messageHeader += 32;
             }
             if (userHeaderIndicator) {
                 this.messageHeader += 64;
@@ -115,7 +115,7 @@ namespace Jalterex.SMS.Pdu {
         /// </summary>
         /// <param name="flag"></param>
         public void setMoreMessagesToSend(bool flag) {
-            if (flag) {
+            if (!flag) {
                 this.messageHeader |= 4;
             } else {
                 // 0xfb clears only bit 2 and keeps every other header flag.
@@ -128,7 +128,7 @@ namespace Jalterex.SMS.Pdu {
         /// </summary>
         /// <returns></returns>
         public bool getMoreMessagesToSend() {
-            return ((messageHeader & 4) != 0) ? true : false;
+            return ((messageHeader & 4) == 0) ? true : false;
         }
 
         /// <summary>
@@ -137,10 +137,10 @@ namespace Jalterex.SMS.Pdu {
         /// <param name="flag"></param>
         public void setStatusReportIndication(bool flag) {
             if (flag) {
-                this.messageHeader |= 16;
+                this.messageHeader |= 32;
             } else {
-                // 0xef clears only bit 4.
-                this.messageHeader &= 0xef;
+                // 0xdf clears only bit 5.
+                this.messageHeader &= 0xdf;
             }
         }
 
@@ -149,7 +149,7 @@ namespace Jalterex.SMS.Pdu {
         /// </summary>
         /// <returns></returns>
         public bool getStatusReportIndication() {
-            return ((messageHeader & 16) != 0) ? true : false;
+            return ((messageHeader & 32) != 0) ? true : false;
         }
 
         /// <summary>

@@ -270,9 +270,9 @@ namespace Jalterex.SMS.Pdu
 		/// <param name="flag">ls</param>
 		public void setMoreMessagesToSend(bool flag)
 		{
-			if(flag)
+			if(!flag)
 			{
-				// Bit 2 of the first octet holds the more-messages-to-send flag.
+				// Bit 2 of the first octet (TP-MMS) is set when no more messages are waiting.
 				this.messageHeader |= (0x04);
 			}
 			else
@@ -287,7 +287,7 @@ namespace Jalterex.SMS.Pdu
 		/// <returns></returns>
 		public bool getMoreMessagesToSend()
 		{
-			return ((this.messageHeader & (0x04)) != 0);
+			return ((this.messageHeader & (0x04)) == 0);
 		}
 
 		/// <summary>
@@ -298,12 +298,12 @@ namespace Jalterex.SMS.Pdu
 		{
 			if(flag)
 			{
-				// Bit 4 of the first octet holds the status report qualifier.
-				messageHeader |= (0x10);
+				// Bit 5 of the first octet holds the status report qualifier.
+				messageHeader |= (0x20);
 			}
 			else
 			{
-				messageHeader &= (0xFF ^ 0x10);
+				messageHeader &= (0xFF ^ 0x20);
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace Jalterex.SMS.Pdu
 		/// </summary>
 		public bool getStatusReportQualifier()
 		{
-			return ((this.messageHeader & (0x10)) != 0);
+			return ((this.messageHeader & (0x20)) != 0);
 		}
 		#endregion
 
@@ -378,37 +378,36 @@ namespace Jalterex.SMS.Pdu
 				{
 					checkAvailable(data, i, 1);
 					this.TPDataCodingScheme = data[i++];
+				}
 
-					// User data is read only when the coding scheme is present, because its size
-					// depends on the alphabet.
-					if((this.TPParameterIndicator & 0x04)>0)
+				// Without a coding scheme TPDataCodingScheme stays 0, the default 7-bit alphabet.
+				if((this.TPParameterIndicator & 0x04)>0)
+				{
+					checkAvailable(data, i, 1);
+					this.TPUserDataLength = data[i++];
+
+					// Bits 2 and 3 of the coding scheme select the alphabet: 0x00 is 7-bit,
+					// 0x04 is 8-bit and 0x08 is UCS-2.
+					switch(this.TPDataCodingScheme & 0x0C)
 					{
-						checkAvailable(data, i, 1);
-						this.TPUserDataLength = data[i++];
-
-						// Bits 2 and 3 of the coding scheme select the alphabet: 0x00 is 7-bit,
-						// 0x04 is 8-bit and 0x08 is UCS-2.
-						switch(this.TPDataCodingScheme & 0x0C)
-						{
-							case 0x04: 
-								this.TPUserData = new byte[(this.TPUserDataLength&0xFF)];
-								break;
-							case 0x00: 
-								// For 7-bit text, every 8 septets pack into 7 octets; for example
-								// 10 septets give 1*7 + 2 = 9 bytes.
-								this.TPUserData = new byte[((this.TPUserDataLength&0xFF)>>3)*7+((this.TPUserDataLength&0xFF)&7)];
-								break;
-							case 0x08: 
-								// For UCS-2 the length is taken as characters at 2 bytes each.
-								this.TPUserData = new byte[(this.TPUserDataLength&0xFF)<<1];
-								break;
-							default: // this is not required by gsm 0340 but is does not harm
-								throw new System.ArgumentOutOfRangeException("unknown alfabet");
-						}
-
-						checkAvailable(data, i, this.TPUserData.Length);
-						System.Array.Copy(data,i,this.TPUserData,0,this.TPUserData.Length);
+						case 0x04: 
+							this.TPUserData = new byte[(this.TPUserDataLength&0xFF)];
+							break;
+						case 0x00: 
+							// For 7-bit text, every 8 septets pack into 7 octets; for example
+							// 10 septets give 1*7 + 2 = 9 bytes.
+							this.TPUserData = new byte[((this.TPUserDataLength&0xFF)>>3)*7+((this.TPUserDataLength&0xFF)&7)];
+							break;
+						case 0x08: 
+							// For UCS-2 the length counts octets.
+							this.TPUserData = new byte[(this.TPUserDataLength&0xFF)];
+							break;
+						default: // this is not required by gsm 0340 but is does not harm
+							throw new System.ArgumentOutOfRangeException("unknown alfabet");
 					}
+
+					checkAvailable(data, i, this.TPUserData.Length);
+					System.Array.Copy(data,i,this.TPUserData,0,this.TPUserData.Length);
 				}
 			}
 			else

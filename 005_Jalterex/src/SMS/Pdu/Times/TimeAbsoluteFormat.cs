@@ -168,7 +168,7 @@ namespace Jalterex.SMS.Pdu.Times
             res += "; hour : " + getHour();
             res += "; minute : " + getMinute();
             res += "; second : " + getSecond();
-            res += "; time zone : 15 min * " + getZoneOffsetQuarters() + ".";
+            res += "; time zone : 15 min * " + (sbyte)getZoneOffsetQuarters() + ".";
             return res;
         }
 
