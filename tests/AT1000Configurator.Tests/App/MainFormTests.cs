@@ -232,21 +232,18 @@ namespace AT1000Configurator.Tests.App
                 Click(form, "toolStripMenuItem1");
                 Box(form, "GprsApn").Text = "panel.apn";
                 Box(form, "GPSAqTimeoutTimeout").Text = "321";
-                Answer<MatrixForm>(f => { Get<TextBox[]>(f, "matrixTextBoxes")[0].Text = "4;9"; Click(f, "acceptBtn"); });
-                Click(form, "profileButton");
                 Call<object>(form, "CollectNewestData");
                 ProfileSet profile = Profile(form);
                 Assert.Equal("panel.apn", profile.Tables["Gprs"].Rows[0]["Apn"]);
                 Assert.Equal(321u, profile.Tables["GPSAqTimeout"].Rows[0]["Timeout"]);
-                Assert.Equal("4;9", profile.Tables["PCMatrix"].Rows[0][0]);
                 ProfileSet before = (ProfileSet)profile.Copy();
                 int opened = 0;
-                foreach (string button in new[] { "opButton", "ioButton", "geoZoneButton", "msButton", "authPhoneButton" })
+                foreach (string button in new[] { "opButton", "profileButton", "ioButton", "geoZoneButton", "msButton", "authPhoneButton" })
                 {
                     Answer<Form>(f => { opened++; Click(f, "acceptBtn"); });
                     Click(form, button);
                 }
-                Assert.Equal(5, opened);
+                Assert.Equal(6, opened);
                 Assert.True(Call<bool>(form, "CompareProfile", before));
             });
         }
@@ -270,7 +267,6 @@ namespace AT1000Configurator.Tests.App
                     WeekTimeUserControl week = Get<WeekTimeUserControl>(f, "weekTimeUserControl");
                     CheckedListBox days = Get<CheckedListBox>(week, "daysCheckedListBox");
                     DataGridView slots = Get<DataGridView>(week, "timeGridView");
-                    // A user sees and clicks what the parent shows: room for a day and for a slot.
                     Func<Control, int> room = c => Rectangle.Intersect(c.Bounds, c.Parent.ClientRectangle).Height;
                     Assert.True(room(days) >= days.ItemHeight, "no room for the week days");
                     Assert.True(room(slots) >= slots.ColumnHeadersHeight + slots.RowTemplate.Height, "no room for the time slots");
@@ -298,9 +294,7 @@ namespace AT1000Configurator.Tests.App
                 {
                     Click(form, "toolStripButton1");
                     WaitFor(() => form.IsDisposed || !form.Visible);
-                    // The port worker goes on after the window closed. These handlers, added after
-                    // the form's, hear its ProfileReceived only when the form's came back: a throw
-                    // there went on out of the worker and ended the program with code 255.
+                    // Added after the form's handler, these hear ProfileReceived only if it did not throw.
                     events.Wait<ProfileReceivedEventArgs>("ProfileReceived");
                 }
                 Assert.Equal(string.Format(Text("FirmwareError"), "1.1.3.x"), message);

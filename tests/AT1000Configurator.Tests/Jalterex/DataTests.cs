@@ -127,7 +127,7 @@ namespace AT1000Configurator.Tests.Jalterex
             using (Tran tran = Begin())
             {
                 ((IDbTran)tran).Add(first);
-                ((IDbTran)tran).Add(first); // a second Add keeps one Disposing handler
+                ((IDbTran)tran).Add(first);
                 first.Add(new Note { Text = "c" }, null);
                 ((IDbTran)tran).Commit();
             }

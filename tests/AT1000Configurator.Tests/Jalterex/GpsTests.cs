@@ -59,7 +59,7 @@ namespace AT1000Configurator.Tests.Jalterex
             place.Fields.Add(new PlaceField("Husova", PlaceFieldType.Street, 1.24));
 
             Assert.Equal("Husova (1.2), Brno", place.ToString("{8:d}{s}{5}"));
-            Assert.Equal("Husova Brno Brno", place.ToString("{8|5} {3|5} {8&3|5}")); // first found alternative
+            Assert.Equal("Husova Brno Brno", place.ToString("{8|5} {3|5} {8&3|5}"));
         }
 
         [Fact]
