@@ -83,7 +83,13 @@ namespace AT1000Configurator
             : this()
         {
             this._phoneTable = phoneNumber.Copy();
-            this.phonesDataGridView.DataSource = phoneNumber.Copy();
+            // Unbound: under Mono a grid bound to a DataTable loses, or throws on, the numbers typed
+            // into its new row.
+            this.phonesDataGridView.Columns.Add("PhoneNo", "PhoneNo");
+            foreach (DataRow row in phoneNumber.Rows)
+            {
+                this.phonesDataGridView.Rows.Add(row["PhoneNo"]);
+            }
         }
 
         private void discardBtn_Click(object sender, EventArgs e)

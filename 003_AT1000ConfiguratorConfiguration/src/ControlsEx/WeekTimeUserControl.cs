@@ -120,7 +120,7 @@ namespace AT1000Configurator.Configuration.ControlsEx
             this.tableLayoutPanel1.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
             this.tableLayoutPanel1.ColumnCount = 2;
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
-            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.Controls.Add(this.label1, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.daysCheckedListBox, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.label2, 1, 0);

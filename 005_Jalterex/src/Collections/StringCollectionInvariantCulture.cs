@@ -189,7 +189,7 @@ namespace Jalterex.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return (IEnumerator)GetEnumerator();
+            return ((IEnumerable)_collection).GetEnumerator();
         }
 
         private bool _ignoreCase;

@@ -136,14 +136,21 @@ namespace AT1000Configurator.Tests.App
                 int before = Profile(form).PhoneNumber.Rows.Count;
                 ProfileSet profile = Edit<AuthorizedPhonesForm>(form, "authPhoneButton", f =>
                 {
+                    // As a user types: into the new row, Return, the next number, Return, then Accept.
                     DataGridView grid = Get<DataGridView>(f, "phonesDataGridView");
+                    grid.Focus();
                     grid.CurrentCell = grid[0, grid.NewRowIndex];
-                    grid.BeginEdit(true);
-                    grid.EditingControl.Text = "+38761000000";
+                    foreach (string number in new[] { "+38640123456", "+38641987654" })
+                    {
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = number;
+                        Call<bool>(grid, "ProcessDialogKey", Keys.Enter);
+                    }
+                    Get<Button>(f, "acceptBtn").Focus();
                     Click(f, "acceptBtn");
                 });
-                Assert.Equal(before + 1, profile.PhoneNumber.Rows.Count);
-                Assert.Equal("+38761000000", profile.PhoneNumber.Rows[before]["PhoneNo"]);
+                Assert.Equal(new object[] { "+38640123456", "+38641987654" },
+                    profile.PhoneNumber.Rows.Cast<DataRow>().Skip(before).Select(r => r["PhoneNo"]));
             });
         }
     }

@@ -270,6 +270,8 @@ namespace AT1000Configurator.Tests.App
                     Func<Control, int> room = c => Rectangle.Intersect(c.Bounds, c.Parent.ClientRectangle).Height;
                     Assert.True(room(days) >= days.ItemHeight, "no room for the week days");
                     Assert.True(room(slots) >= slots.ColumnHeadersHeight + slots.RowTemplate.Height, "no room for the time slots");
+                    Rectangle shown = week.RectangleToClient(slots.Parent.RectangleToScreen(slots.Bounds));
+                    Assert.True(shown.Right <= week.ClientSize.Width, "the time slots' scrollbar lies outside the window");
                     days.SetItemChecked(0, !days.GetItemChecked(0));
                     Click(f, "acceptButton");
                 });

@@ -124,6 +124,7 @@ namespace AT1000Configurator.Tests.Jalterex
             Assert.Equal(0, names.IndexOf("com1"));
             names.Remove("COM2");
             Assert.False(names.Contains("com2"));
+            Assert.Equal(new[] { "COM1", "com1" }, names.Cast<string>());
             Assert.False(new StringCollectionInvariantCulture(false).Contains("x"));
         }
 
