@@ -38,7 +38,7 @@ namespace Jalterex
 				result = input as TOutput;
 				if (result == null) {
 					throw new InvalidCastException(string.Format(CultureInfo.CurrentCulture, 
-						"From type {0} to {1}", input.GetType().BaseType, typeof(TOutput)));
+						"From type {0} to {1}", input.GetType(), typeof(TOutput)));
 				}	
 			}
 			return result;

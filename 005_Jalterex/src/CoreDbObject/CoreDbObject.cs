@@ -161,9 +161,9 @@ namespace Jalterex.CoreDbObject
         protected ProxyDbTransaction<TTransaction> GetDatabaseTransactionProxy(TConnection conn)
         {
             TTransaction tran = GetDatabaseTransaction(conn);
-            // Same ownership rule as the connection proxy: the flag is false while attached to an
-            // outer transaction.
-            return new ProxyDbTransaction<TTransaction>(tran, !this.IsInOuterTransaction);
+            // The flag is false only for the outer transaction itself; one begun here on another
+            // connection is owned, so the proxy ends it.
+            return new ProxyDbTransaction<TTransaction>(tran, !(this.IsInOuterTransaction && ReferenceEquals(tran, _outerTransaction.NativeTransaction)));
         }
 
         protected abstract TTransaction CreateNewDbTransaction();

@@ -82,7 +82,8 @@ namespace Jalterex.GeoJSON
             }
 			set
 			{
-				// Appends rings to any rings already held rather than replacing them.
+				// Replaces the rings already held.
+				_linearRingList.Clear();
 				foreach (double[][] l in value)
 				{
 					LinearRing r= new LinearRing();

@@ -72,6 +72,7 @@ namespace Jalterex.Gps {
             // An empty sequence returns null instead of a box. The first enumerator is used only
             // to find out whether any item exists.
             if (!iter.MoveNext()) {
+                iter.Dispose();
                 return null;
             }
 
@@ -83,6 +84,7 @@ namespace Jalterex.Gps {
 
             // A fresh enumerator is taken so the first item is visited again, because the probe
             // above has already consumed it.
+            iter.Dispose();
             iter = locationList.GetEnumerator();
             while (iter.MoveNext()) {
                 IGpsLocation p = iter.Current;
@@ -94,6 +96,7 @@ namespace Jalterex.Gps {
                 ret.SouthEast.Lat = Math.Min(ret.SouthEast.Lat, p.Lat);
                 ret.SouthEast.Long = Math.Max(ret.SouthEast.Long, p.Long);
             }
+            iter.Dispose();
 
             return ret;
         }

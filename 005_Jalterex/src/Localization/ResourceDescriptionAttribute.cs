@@ -44,7 +44,7 @@ namespace Jalterex.Localization {
         public override string Description {
             get {
                 // The lookup runs only once. After the first read, DescriptionValue holds the
-                // localized text, and the key is no longer kept.
+                // localized text, or the key when it is missing.
                 if (!this.localized) {
                     // The flag is set before the lookup, so a lookup that throws is not retried.
                     // Later reads then return the raw key.
@@ -54,9 +54,9 @@ namespace Jalterex.Localization {
                     // We will assume that the Properties.Resource file is in Assembly.Name.Properties.Resource
                     ResourceManager resMgr = new ResourceManager(a.GetName().Name + "." + this.resourceBaseName, a);
 
-                    // If the key is not found, GetString returns null, and the description becomes
-                    // null.
-                    this.DescriptionValue = resMgr.GetString(this.DescriptionValue);
+                    // If the key is not found, GetString returns null, and the key stays the
+                    // description.
+                    this.DescriptionValue = resMgr.GetString(this.DescriptionValue) ?? this.DescriptionValue;
                 }
                 return base.Description;
             }

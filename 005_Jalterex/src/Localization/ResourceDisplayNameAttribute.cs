@@ -17,7 +17,7 @@ namespace Jalterex.Localization
             get
             {
                 // Resolved once, on first read. The constructor's display name is used as the
-                // resource key and replaced by its value, which is null when the key is missing.
+                // resource key and replaced by its value; a missing key keeps the display name.
                 if (!localized)
                 {
                     localized = true;
@@ -25,7 +25,7 @@ namespace Jalterex.Localization
                     // With the default base this is the assembly name plus
                     // ".Properties.Resources", looked up in the assembly of type.
                     ResourceManager resMan = new ResourceManager(ass.GetName().Name + "." + resourceBaseName, ass);
-                    DisplayNameValue = resMan.GetString(DisplayNameValue);
+                    DisplayNameValue = resMan.GetString(DisplayNameValue) ?? DisplayNameValue;
                 }
                 return base.DisplayName;
             }

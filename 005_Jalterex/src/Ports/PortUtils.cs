@@ -72,11 +72,11 @@ namespace Jalterex.Ports
 		/// <returns></returns>
 		private static int COMPortComparator(string portName1, string portName2)
 		{
-			// Both names must contain COM followed by digits. Without a match the group value is
-			// empty and Int32.Parse throws FormatException. Digits beyond the Int32 range throw
-			// OverflowException.
-			int portNr1 = Int32.Parse(portRegex.Match(portName1).Groups["portNr"].Value);
-			int portNr2 = Int32.Parse(portRegex.Match(portName2).Groups["portNr"].Value);
+			// A name without COM followed by digits (or with digits beyond the Int32 range) counts
+			// as number 0, so it sorts first instead of making the sort throw.
+			int portNr1, portNr2;
+			Int32.TryParse(portRegex.Match(portName1).Groups["portNr"].Value, out portNr1);
+			Int32.TryParse(portRegex.Match(portName2).Groups["portNr"].Value, out portNr2);
 			// Both numbers are non-negative, so the difference cannot overflow. For example, COM3
 			// against COM12 gives 3 - 12 = -9.
 			return (portNr1 - portNr2);

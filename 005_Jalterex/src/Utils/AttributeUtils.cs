@@ -10,8 +10,7 @@ namespace Jalterex.Utils
 		private AttributeUtils() { }
 
 		/// <summary>
-		/// Flattens the per-type map. With inherit, one attribute can appear several times, because
-		/// base types repeat what subclasses list.
+		/// Flattens the per-type map.
 		/// </summary>
 		public static object[] GetCustomAttributes<TAttributeType>(Type type, bool inherit)
 		{
@@ -46,9 +45,9 @@ namespace Jalterex.Utils
 			do
 			{
 				attributes = new List<object>();
-				// Each level is queried with inherit true, so an inherited attribute is listed
-				// under its declaring type and again under each subclass.
-				foreach (object attr in baseType.GetCustomAttributes(attributeType, true))
+				// Each level is queried without inherit, as the loop walks the base types itself, so
+				// an attribute is listed once, under its declaring type.
+				foreach (object attr in baseType.GetCustomAttributes(attributeType, false))
 				{
 					attributes.Add(attr);
 				}

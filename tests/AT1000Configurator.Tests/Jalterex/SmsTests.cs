@@ -72,6 +72,21 @@ namespace AT1000Configurator.Tests.Jalterex
         }
 
         [Fact]
+        public void StatusReportWithoutRecipientAndTimeStampsIsEncoded()
+        {
+            SmsStatusReport report = new SmsStatusReport("+420603000000", false, true);
+            report.setRecipientPhoneNumber("31641600986");
+            report.setRecipientPhoneNumber((string)null);
+            report.setMessageReference(7);
+            report.setStatus(0x40);
+            SmsStatusReport parsed = new SmsStatusReport(report.getMessageData(), Smsc, 0x91);
+
+            Assert.Equal("sms-status-report [number= status=64 ref=7 ]", parsed.ToString());
+            Assert.Equal(report.getMessageData(), parsed.getMessageData());
+            Assert.True(parsed.getStatusReportQualifier());
+        }
+
+        [Fact]
         public void MalformedPduIsRefused()
         {
             byte[] report = Hex("062A0B911346610089F6" + Scts);

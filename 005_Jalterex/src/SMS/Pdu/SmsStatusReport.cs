@@ -112,6 +112,7 @@ namespace Jalterex.SMS.Pdu
 			if(number == null)
 			{
 				this.recipientPhoneNumber = null;
+				this.recipientPhoneNumberLength = 0;
 			}
 			else
 			{
@@ -477,21 +478,22 @@ namespace Jalterex.SMS.Pdu
 			int i = 0;
 			int size = 0;
 
-			byte[] serviceCenterTimeStamp = null;
+			// Both time stamps are mandatory fields; one that is not set is written as 7 zero bytes.
+			byte[] serviceCenterTimeStamp = new byte[7];
 			
 			if(this.TPServiceCentreTimeStamp != null)
 			{
 				serviceCenterTimeStamp = this.TPServiceCentreTimeStamp.getData();
-				size += 7;
 			}
+			size += 7;
 		
-			byte[] dischargeTime = null;
+			byte[] dischargeTime = new byte[7];
 
 			if(this.TPDischargeTime != null)
 			{
 				dischargeTime = this.TPDischargeTime.getData();
-				size += 7;
 			}
+			size += 7;
 
 			// The optional fields follow the flags of the parameter indicator, as the parser reads them.
 			if((this.TPParameterIndicator & 0x07) != 0)
@@ -516,8 +518,12 @@ namespace Jalterex.SMS.Pdu
 			io[i++] = this.recipientPhoneNumberLength;
 			io[i++] = this.recipientPhoneNumberType;
 
-			System.Array.Copy(this.recipientPhoneNumber,0,io,i,this.recipientPhoneNumber.Length);
-			i += this.recipientPhoneNumber.Length;
+			// No recipient number (null) is written as an empty address.
+			if(this.recipientPhoneNumber != null)
+			{
+				System.Array.Copy(this.recipientPhoneNumber,0,io,i,this.recipientPhoneNumber.Length);
+				i += this.recipientPhoneNumber.Length;
+			}
 
 			System.Array.Copy(serviceCenterTimeStamp,0,io,i,serviceCenterTimeStamp.Length);
 			i += serviceCenterTimeStamp.Length;
