@@ -625,8 +625,9 @@ namespace Jalterex.Windows.Forms
             setButtons();
 
             // The form takes the wider of two widths: this content width plus widthFactor, or the
-            // button row width. Example: a details button and an OK button of 75 pixels each give
-            // 75 + 75 + 40 = 190. With a 300-pixel label and picture, the form becomes 340 wide.
+            // button row width, in which each answer button brings buttonSpacing. Example: a details
+            // button and an OK button of 75 pixels each give 75 + 75 + 10 + 40 = 200. With a
+            // 300-pixel label and picture, the form becomes 340 wide.
             int initialFormLength = messageTextLabel.Width + pictureBox.Width;
 
             switch (buttons)
@@ -634,49 +635,49 @@ namespace Jalterex.Windows.Forms
                 case DetailedMessageBoxButtons.AbortRetryIgnore:
                     // The details button counts here because it shares the row with the answer
                     // buttons.
-                    buttonsWidth = detailsButton.Width + btnAbort.Width + btnRetry.Width + btnIgnore.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnAbort.Width + buttonSpacing + btnRetry.Width + buttonSpacing + btnIgnore.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.OK:
-                    buttonsWidth = detailsButton.Width + btnOK.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnOK.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.OKCancel:
-                    buttonsWidth = detailsButton.Width + btnOK.Width + btnCancel.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnOK.Width + buttonSpacing + btnCancel.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.RetryCancel:
-                    buttonsWidth = detailsButton.Width + btnRetry.Width + btnCancel.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnRetry.Width + buttonSpacing + btnCancel.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.YesNo:
-                    buttonsWidth = detailsButton.Width + btnYes.Width + btnNo.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnYes.Width + buttonSpacing + btnNo.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.YesNoCancel:
-                    buttonsWidth = detailsButton.Width + btnYes.Width + btnNo.Width + btnCancel.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnYes.Width + buttonSpacing + btnNo.Width + buttonSpacing + btnCancel.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.AbortIgnore:
-                    buttonsWidth = detailsButton.Width + btnAbort.Width + btnIgnore.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnAbort.Width + buttonSpacing + btnIgnore.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else

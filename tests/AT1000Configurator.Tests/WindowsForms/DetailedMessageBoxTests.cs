@@ -44,8 +44,9 @@ namespace AT1000Configurator.Tests.WindowsForms
         }
 
         /// <summary>
-        /// Each set shows its buttons left to right, the form is wide enough for a long message, and
-        /// the default button (here the last one) answers with its result.
+        /// Each set shows its buttons left to right, the form is wide enough for a long message and,
+        /// with a short one, for the buttons beside the details button, and the default button (here
+        /// the last one) answers with its result.
         /// </summary>
         [Theory]
         [InlineData(DetailedMessageBoxButtons.OK, "btnOK", MessageBoxDefaultButton.Button1, DialogResult.OK)]
@@ -57,19 +58,23 @@ namespace AT1000Configurator.Tests.WindowsForms
         [InlineData(DetailedMessageBoxButtons.AbortIgnore, "btnAbort btnIgnore", MessageBoxDefaultButton.Button2, DialogResult.Ignore)]
         public void ButtonSetShowsItsButtonsAndDefaultButtonAnswers(DetailedMessageBoxButtons buttons, string shown, MessageBoxDefaultButton defaultButton, DialogResult expected)
         {
-            string message = new string('W', 80);
-            DialogResult result = UiThread.Run(() =>
+            foreach (string message in new[] { new string('W', 80), "Save?" })
             {
-                UiThread.WhenShown<DetailedMessageBox>(box =>
+                DialogResult result = UiThread.Run(() =>
                 {
-                    var answers = box.Controls.OfType<Button>().Where(b => b.Visible && b.Name != "detailsButton").OrderBy(b => b.Left);
-                    Assert.Equal(shown, string.Join(" ", answers.Select(b => b.Name)));
-                    Assert.True(Find<Label>(box, "messageTextLabel").Right <= box.ClientSize.Width);
-                    ((IButtonControl)box.AcceptButton).PerformClick();
+                    UiThread.WhenShown<DetailedMessageBox>(box =>
+                    {
+                        var answers = box.Controls.OfType<Button>().Where(b => b.Visible && b.Name != "detailsButton").OrderBy(b => b.Left);
+                        Assert.Equal(shown, string.Join(" ", answers.Select(b => b.Name)));
+                        Assert.True(Find<Label>(box, "messageTextLabel").Right <= box.ClientSize.Width);
+                        var row = answers.Concat(new[] { Find<Button>(box, "detailsButton") }).ToList();
+                        Assert.True(row.Skip(1).Select((b, i) => b.Left > row[i].Right).All(apart => apart) && row.Last().Right <= box.ClientSize.Width);
+                        ((IButtonControl)box.AcceptButton).PerformClick();
+                    });
+                    return DetailedMessageBox.Show(message, "", "", buttons, DetailedMessageBoxIcon.None, defaultButton);
                 });
-                return DetailedMessageBox.Show(message, "", "", buttons, DetailedMessageBoxIcon.None, defaultButton);
-            });
-            Assert.Equal(expected, result);
+                Assert.Equal(expected, result);
+            }
         }
 
         [Fact]
