@@ -220,8 +220,8 @@ namespace Jalterex.Windows.Forms
         /// </summary>
         public static DialogResult Show(string text, string details, string caption)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption))
+                return errorForm.ShowDialog();
         }
 
         /// <summary>
@@ -240,15 +240,17 @@ namespace Jalterex.Windows.Forms
         /// </summary>
         public static DialogResult Show(bool topMost, string text, string details, string caption)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         public static DialogResult Show(string text, string details, string caption, DetailedMessageBoxButtons buttons)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons))
+                return errorForm.ShowDialog();
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string details, string caption, DetailedMessageBoxButtons buttons)
@@ -259,15 +261,17 @@ namespace Jalterex.Windows.Forms
 
         public static DialogResult Show(bool topMost, string text, string details, string caption, DetailedMessageBoxButtons buttons)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         public static DialogResult Show(string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon))
+                return errorForm.ShowDialog();
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon)
@@ -278,15 +282,17 @@ namespace Jalterex.Windows.Forms
 
         public static DialogResult Show(bool topMost, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         public static DialogResult Show(string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton))
+                return errorForm.ShowDialog();
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
@@ -297,9 +303,11 @@ namespace Jalterex.Windows.Forms
 
         public static DialogResult Show(bool topMost, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         protected string MessageText
@@ -347,7 +355,8 @@ namespace Jalterex.Windows.Forms
                     return (DialogResult)controlOwner.Invoke(new ShowDialogHandler(showDialog_ThreadSafe), new object[] { owner, detailedMessageBox });
             }
             // Reached on the owner's thread, or directly when there is no Control to marshal to.
-            return detailedMessageBox.ShowDialog(owner);
+            using (detailedMessageBox)
+                return detailedMessageBox.ShowDialog(owner);
         }
 
         /// <summary>
