@@ -220,8 +220,8 @@ namespace Jalterex.Windows.Forms
         /// </summary>
         public static DialogResult Show(string text, string details, string caption)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption))
+                return errorForm.ShowDialog();
         }
 
         /// <summary>
@@ -240,15 +240,17 @@ namespace Jalterex.Windows.Forms
         /// </summary>
         public static DialogResult Show(bool topMost, string text, string details, string caption)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         public static DialogResult Show(string text, string details, string caption, DetailedMessageBoxButtons buttons)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons))
+                return errorForm.ShowDialog();
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string details, string caption, DetailedMessageBoxButtons buttons)
@@ -259,15 +261,17 @@ namespace Jalterex.Windows.Forms
 
         public static DialogResult Show(bool topMost, string text, string details, string caption, DetailedMessageBoxButtons buttons)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         public static DialogResult Show(string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon))
+                return errorForm.ShowDialog();
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon)
@@ -278,15 +282,17 @@ namespace Jalterex.Windows.Forms
 
         public static DialogResult Show(bool topMost, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         public static DialogResult Show(string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton);
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton))
+                return errorForm.ShowDialog();
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
@@ -297,9 +303,11 @@ namespace Jalterex.Windows.Forms
 
         public static DialogResult Show(bool topMost, string text, string details, string caption, DetailedMessageBoxButtons buttons, DetailedMessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton);
-            errorForm.TopMost = topMost;
-            return errorForm.ShowDialog();
+            using (var errorForm = new DetailedMessageBox(text, details, caption, buttons, icon, defaultButton))
+            {
+                errorForm.TopMost = topMost;
+                return errorForm.ShowDialog();
+            }
         }
 
         protected string MessageText
@@ -347,7 +355,8 @@ namespace Jalterex.Windows.Forms
                     return (DialogResult)controlOwner.Invoke(new ShowDialogHandler(showDialog_ThreadSafe), new object[] { owner, detailedMessageBox });
             }
             // Reached on the owner's thread, or directly when there is no Control to marshal to.
-            return detailedMessageBox.ShowDialog(owner);
+            using (detailedMessageBox)
+                return detailedMessageBox.ShowDialog(owner);
         }
 
         /// <summary>
@@ -625,8 +634,9 @@ namespace Jalterex.Windows.Forms
             setButtons();
 
             // The form takes the wider of two widths: this content width plus widthFactor, or the
-            // button row width. Example: a details button and an OK button of 75 pixels each give
-            // 75 + 75 + 40 = 190. With a 300-pixel label and picture, the form becomes 340 wide.
+            // button row width, in which each answer button brings buttonSpacing. Example: a details
+            // button and an OK button of 75 pixels each give 75 + 75 + 10 + 40 = 200. With a
+            // 300-pixel label and picture, the form becomes 340 wide.
             int initialFormLength = messageTextLabel.Width + pictureBox.Width;
 
             switch (buttons)
@@ -634,49 +644,49 @@ namespace Jalterex.Windows.Forms
                 case DetailedMessageBoxButtons.AbortRetryIgnore:
                     // The details button counts here because it shares the row with the answer
                     // buttons.
-                    buttonsWidth = detailsButton.Width + btnAbort.Width + btnRetry.Width + btnIgnore.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnAbort.Width + buttonSpacing + btnRetry.Width + buttonSpacing + btnIgnore.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.OK:
-                    buttonsWidth = detailsButton.Width + btnOK.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnOK.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.OKCancel:
-                    buttonsWidth = detailsButton.Width + btnOK.Width + btnCancel.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnOK.Width + buttonSpacing + btnCancel.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.RetryCancel:
-                    buttonsWidth = detailsButton.Width + btnRetry.Width + btnCancel.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnRetry.Width + buttonSpacing + btnCancel.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.YesNo:
-                    buttonsWidth = detailsButton.Width + btnYes.Width + btnNo.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnYes.Width + buttonSpacing + btnNo.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.YesNoCancel:
-                    buttonsWidth = detailsButton.Width + btnYes.Width + btnNo.Width + btnCancel.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnYes.Width + buttonSpacing + btnNo.Width + buttonSpacing + btnCancel.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
                         Width = initialFormLength + widthFactor;
                     break;
                 case DetailedMessageBoxButtons.AbortIgnore:
-                    buttonsWidth = detailsButton.Width + btnAbort.Width + btnIgnore.Width + widthFactor;
+                    buttonsWidth = detailsButton.Width + btnAbort.Width + buttonSpacing + btnIgnore.Width + buttonSpacing + widthFactor;
                     if (buttonsWidth > initialFormLength + widthFactor)
                         Width = buttonsWidth;
                     else
