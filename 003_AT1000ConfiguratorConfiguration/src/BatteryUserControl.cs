@@ -123,7 +123,7 @@ namespace AT1000Configurator.Configuration
         /// </summary>
         protected void OnRefreshButtonClick()
         {
-            _refreshButtonClick(this, EventArgs.Empty);
+            _refreshButtonClick?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace AT1000Configurator.Configuration
         /// </summary>
         protected void OnResetButtonClick()
         {
-            _resetButtonClick(this, EventArgs.Empty);
+            _resetButtonClick?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace AT1000Configurator.Configuration
         /// </summary>
         protected void OnSaveButtonClick()
         {
-            _saveButtonClick(this, EventArgs.Empty);
+            _saveButtonClick?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace AT1000Configurator.Configuration
         /// </summary>
         protected void OnSendButtonClick()
         {
-            _sendButtonClick(this, EventArgs.Empty);
+            _sendButtonClick?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -208,8 +208,11 @@ namespace AT1000Configurator.Configuration
                     value = uint.MinValue;
             }
             // The text is always written back. Anything that failed to parse, including an empty
-            // box, is replaced with "0".
+            // box, is replaced with "0". The caret keeps its distance from the end, so a digit
+            // typed after that "0" follows it: "0" then 4 and 5 reads "45".
+            int fromEnd = minPeriodTextBox.TextLength - minPeriodTextBox.SelectionStart;
             minPeriodTextBox.Text = value.ToString();
+            minPeriodTextBox.SelectionStart = Math.Max(0, minPeriodTextBox.TextLength - fromEnd);
         }
 
         /// <summary>
@@ -229,8 +232,10 @@ namespace AT1000Configurator.Configuration
                     value = uint.MinValue;
             }
             // Unparseable or empty text is rewritten as "0". An over-range value is rewritten as
-            // 4294967295, so SendPeriod always parses.
+            // 4294967295, so SendPeriod always parses. The caret keeps its distance from the end.
+            int fromEnd = sendPeriodTextBox.TextLength - sendPeriodTextBox.SelectionStart;
             sendPeriodTextBox.Text = value.ToString();
+            sendPeriodTextBox.SelectionStart = Math.Max(0, sendPeriodTextBox.TextLength - fromEnd);
         }
 
         /// <summary>

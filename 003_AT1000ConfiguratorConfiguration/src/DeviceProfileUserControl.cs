@@ -228,11 +228,13 @@ namespace AT1000Configurator.Configuration
             // leaves the row unchanged.
             WeekTimeForm form = new WeekTimeForm(false, _profile.Tables["ProfileData"].Rows[_activeProfile - 1]["AqWeekTime"].ToString());
             form.ShowDialog(this);
+            form.Dispose();
         }
         void _deviceProfileDataUserControl_SendButtonClick(object sender, EventArgs e)
         {
             WeekTimeForm form = new WeekTimeForm(true, _profile.Tables["ProfileData"].Rows[_activeProfile - 1]["SendWeekTime"].ToString());
             form.ShowDialog(this);
+            form.Dispose();
         }
 
         #endregion

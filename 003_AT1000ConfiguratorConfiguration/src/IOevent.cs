@@ -86,7 +86,8 @@ namespace AT1000Configurator.Configuration
         /// <summary>
         /// Parses as Int64 because MaxLength 11 allows "99999999999", which overflows Int32; that
         /// value becomes "2147483647". Text that is not a number, including "" and a lone "-", is
-        /// rewritten to "0".
+        /// rewritten to "0". The caret keeps its distance from the end, so digits typed after a
+        /// shown "0" follow it.
         /// </summary>
         private void levelTB_TextChanged(object sender, EventArgs e)
         {
@@ -101,7 +102,9 @@ namespace AT1000Configurator.Configuration
                     newValue = Int32.MinValue;
                 }
             }
+            int fromEnd = this.levelTB.TextLength - this.levelTB.SelectionStart;
             this.levelTB.Text = newValue.ToString();
+            this.levelTB.SelectionStart = Math.Max(0, this.levelTB.TextLength - fromEnd);
         }
 
         /// <summary>
@@ -120,7 +123,9 @@ namespace AT1000Configurator.Configuration
                     newValue = Int32.MinValue;
                 }
             }
+            int fromEnd = this.deltaTB.TextLength - this.deltaTB.SelectionStart;
             this.deltaTB.Text = newValue.ToString();
+            this.deltaTB.SelectionStart = Math.Max(0, this.deltaTB.TextLength - fromEnd);
         }
 
         /// <summary>
@@ -140,7 +145,9 @@ namespace AT1000Configurator.Configuration
                     newValue = Int32.MinValue;
                 }
             }
+            int fromEnd = this.averageTB.TextLength - this.averageTB.SelectionStart;
             this.averageTB.Text = newValue.ToString();
+            this.averageTB.SelectionStart = Math.Max(0, this.averageTB.TextLength - fromEnd);
         }
 
         private void enableCB_CheckedChanged(object sender, EventArgs e)

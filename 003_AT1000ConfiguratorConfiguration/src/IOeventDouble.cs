@@ -11,6 +11,8 @@ namespace AT1000Configurator.Configuration
     public class IOeventDouble : UserControl
     {
         private int _orderNumber;
+        private bool _levelEnabled;
+        private bool _deltaEnabled;
 
         private System.ComponentModel.IContainer components = null;
         private TableLayoutPanel tableLayoutPanel1;
@@ -31,6 +33,8 @@ namespace AT1000Configurator.Configuration
                              bool levelEnabled, bool deltaEnabled, bool averageEnabled)
         {
             InitializeComponent();
+            _levelEnabled = levelEnabled;
+            _deltaEnabled = deltaEnabled;
             nameLabel1.Text = name;
             nameLabel2.Text = secondName;
             nameLabel3.Text = thirdName;
@@ -72,8 +76,8 @@ namespace AT1000Configurator.Configuration
             //update interface visibility
             if (!levelEnabled)
             {
-                // Hiding runs after the mode is chosen because the radio handlers set visibility
-                // and would undo it.
+                // Hiding runs after the mode is chosen; the radio handlers keep a hidden level or
+                // delta box hidden on every later mode change.
                 levelTB.Visible = false;
             }
             if (!deltaEnabled)
@@ -141,7 +145,8 @@ namespace AT1000Configurator.Configuration
             // Parsing as long lets values beyond int be clamped instead of rejected, and MaxLength
             // 11 fits "-2147483648". For example, "99999999999" becomes "2147483647", and empty or
             // non-numeric text becomes "0". The rewritten text is in range, so the nested
-            // TextChanged it raises leaves it unchanged.
+            // TextChanged it raises leaves it unchanged. The caret keeps its distance from the
+            // end, so digits typed after a shown "0" follow it.
             long value = 0;
             if (Int64.TryParse(levelTB.Text, out value))
             {
@@ -154,7 +159,9 @@ namespace AT1000Configurator.Configuration
                     value = -2147483648;
                 }
             }
+            int fromEnd = levelTB.TextLength - levelTB.SelectionStart;
             levelTB.Text = value.ToString();
+            levelTB.SelectionStart = Math.Max(0, levelTB.TextLength - fromEnd);
         }
 
         private void deltaTB_TextChanged(object sender, EventArgs e)
@@ -172,7 +179,9 @@ namespace AT1000Configurator.Configuration
                     value = -2147483648;
                 }
             }
+            int fromEnd = deltaTB.TextLength - deltaTB.SelectionStart;
             deltaTB.Text = value.ToString();
+            deltaTB.SelectionStart = Math.Max(0, deltaTB.TextLength - fromEnd);
         }
 
         private void averageTB_TextChanged(object sender, EventArgs e)
@@ -215,12 +224,13 @@ namespace AT1000Configurator.Configuration
         }
 
         /// <summary>
-        /// Shared by the first and second mode buttons and raised on both check and uncheck.
+        /// Shared by the first and second mode buttons and raised on both check and uncheck. A
+        /// box the constructor hid stays hidden.
         /// </summary>
         private void firstRB_CheckedChanged(object sender, EventArgs e)
         {
-            deltaTB.Visible = true;
-            levelTB.Visible = true;
+            deltaTB.Visible = _deltaEnabled;
+            levelTB.Visible = _levelEnabled;
         }
 
         /// <summary>

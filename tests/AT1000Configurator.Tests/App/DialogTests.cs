@@ -1,6 +1,7 @@
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using AT1000Configurator.Configuration;
 using Jalterex.ModuleConfiguration.AT1000;
 using Xunit;
 using static AT1000Configurator.Tests.App.MainFormDriver;
@@ -82,8 +83,17 @@ namespace AT1000Configurator.Tests.App
                     Get<RadioButton>(rows[0], "thirdCB").Checked = true;
                     Get<CheckBox>(rows[2], "enableCB").Checked = true;
                     Get<TextBox>(rows[2], "levelTB").Text = "42";
+                    TextBox delta = Get<TextBox>(rows[2], "deltaTB");
+                    delta.SelectionStart = delta.TextLength;
+                    Type(delta, "45");
                     Click(f, "acceptBtn");
                 });
+                Assert.Equal(45, profile.IOevent.Rows[2]["Delta"]);
+                // A level box hidden by the constructor stays hidden through a mode change.
+                IOeventDouble noLevel = new IOeventDouble("a", "b", "c", 0, 1, 0, 0, 10, false, true, true);
+                Get<RadioButton>(noLevel, "thirdCB").Checked = true;
+                Get<RadioButton>(noLevel, "firstRB").Checked = true;
+                Assert.Equal(new[] { false, true }, new[] { Get<TextBox>(noLevel, "levelTB").Visible, Get<TextBox>(noLevel, "deltaTB").Visible });
                 Assert.Equal(15, profile.IOevent.Rows.Count);
                 Assert.Equal((byte)3, profile.IOevent.Rows[0]["Select"]);
                 Assert.Equal((byte)1, profile.IOevent.Rows[2]["Select"]);

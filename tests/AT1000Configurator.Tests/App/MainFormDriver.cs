@@ -98,6 +98,17 @@ namespace AT1000Configurator.Tests.App
         }
 
         /// <summary>
+        /// Types keys at the box's caret, one at a time, as a user does.
+        /// </summary>
+        public static void Type(TextBox box, string keys)
+        {
+            foreach (char key in keys)
+            {
+                box.SelectedText = key.ToString();
+            }
+        }
+
+        /// <summary>
         /// Pumps the UI thread's messages until done holds; fails after the timeout.
         /// </summary>
         public static void WaitFor(Func<bool> done, int seconds = 30)

@@ -205,6 +205,11 @@ namespace AT1000Configurator.Tests.App
                 WaitIdle(form);
                 Assert.Equal(Text("BatteryResetedSeccsessfuly"), Status(form));
                 Assert.Equal("100%", level.Text);
+                // With no handler subscribed, both buttons do nothing.
+                BatteryUserControl unsubscribed = new BatteryUserControl();
+                Click(unsubscribed, "button2");
+                Answer(DialogResult.Yes);
+                Click(unsubscribed, "button1");
             });
         }
 
@@ -279,6 +284,15 @@ namespace AT1000Configurator.Tests.App
                 string after = Profile(form).Tables["ProfileData"].Rows[0]["AqWeekTime"].ToString();
                 Assert.NotEqual(before.Split(',')[0], after.Split(',')[0]);
                 Assert.Equal(before.Split(',').Skip(1), after.Split(',').Skip(1));
+                // Typed: 4 and 5 into the cleared min period (it shows "0"), 1 and 2 after a send period of "0".
+                TextBox min = Get<TextBox>(panel, "minPeriodTextBox"), send = Get<TextBox>(panel, "sendPeriodTextBox");
+                min.SelectAll();
+                min.SelectedText = "";
+                Type(min, "45");
+                panel.SendPeriod = 0;
+                send.SelectionStart = send.TextLength;
+                Type(send, "12");
+                Assert.Equal(new[] { 45u, 12u }, new[] { panel.MinPeriod, panel.SendPeriod });
             });
         }
 
