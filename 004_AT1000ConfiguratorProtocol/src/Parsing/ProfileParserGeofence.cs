@@ -44,10 +44,9 @@ namespace AT1000Configurator.Protocol.Parsing
                 }
 
                 profile.Geofence.AddGeofenceRow(row);
-                // Dropping empty entries moves later values into earlier slots; with empty fields
-                // the count can stop being a multiple of five, and values[i + 4] can then run past
-                // the end.
-                string[] values = match.Groups["frames"].Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                // The frames start with a comma, which is skipped; empty fields are kept in their
+                // slots and leave the column default.
+                string[] values = match.Groups["frames"].Value.Substring(1).Split(new char[] { ',' });
                 // Ten zones of five fields give 50 values and ten rows.
                 for (int i = 0; i < values.Length; i = i + 5)
                 {

@@ -42,12 +42,12 @@ namespace AT1000Configurator.Protocol.Parsing {
 
                 profile.IOevent.Clear();
 
-                string[] data = match.Groups[ "data" ].Value.Split( new char[] { ',' } );
+                string[] data = match.Groups[ "data" ].Value.TrimEnd( ',' ).Split( new char[] { ',' } );
 
 
 
                 // Each event has five fields: select, level, delta, average counter and priority.
-                // The regex ensures exactly 15 events, so 75 values.
+                // The regex ensures exactly 15 events, so 75 values once a trailing comma is trimmed.
                 for ( int i = 0; i < data.Length; i += 5 ) {
 
                     ProfileSet.IOeventRow row = profile.IOevent.NewIOeventRow();

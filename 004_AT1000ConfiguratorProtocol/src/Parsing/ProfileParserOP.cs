@@ -32,9 +32,8 @@ namespace AT1000Configurator.Protocol.Parsing
             {
                 // The table is cleared first, so a fresh parse replaces the earlier rows.
                 profile.OP.Clear();
-                // Empty entries are kept, and a trailing comma adds an extra empty value that
-                // becomes a row with default data.
-                string[] values = match.Groups["data"].Value.Split(new char[] { ',' });
+                // A trailing comma, which the regex allows, is trimmed so it adds no row.
+                string[] values = match.Groups["data"].Value.TrimEnd(',').Split(new char[] { ',' });
                 for (int i = 0; i < values.Length; i++)
                 {
                     ProfileSet.OPRow row = profile.OP.NewOPRow();

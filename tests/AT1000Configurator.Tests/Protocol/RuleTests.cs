@@ -76,7 +76,7 @@ namespace AT1000Configurator.Tests.Protocol
         }
 
         [Fact]
-        public void AMalformedPacketIsReplacedByTheParsersDefault()
+        public void APacketKeepsItsValuesInTheirSlotsOrIsReplacedByTheParsersDefault()
         {
             Dictionary<short, IResponsePacket> packets = new Dictionary<short, IResponsePacket>();
             packets[1] = new ProfileResponse("P:profile_device:3\r");
@@ -95,6 +95,23 @@ namespace AT1000Configurator.Tests.Protocol
             Assert.Equal("1", profile.ProfileData.Rows[0]["Enabled"].ToString());
             Assert.Equal("60", profile.ProfileData.Rows[0]["MinPeriod"].ToString());
             Assert.Equal("1", profile.ProfileData.Rows[0]["EnableSMS24"].ToString());
+
+            // What the regexes accept keeps each value in its slot: an empty geofence field, a
+            // trailing comma after the last IO event or operator.
+            profile = new ProfileSet();
+            string zones = ",1,,14.5,500,0" + string.Concat(Enumerable.Repeat(",0,0,0,0,0", 9));
+            Assert.True(new ProfileParserGeofence().Fill("P:sGeofence:1000" + zones + "\r", profile, out allSuppliedParsed));
+            Assert.True(allSuppliedParsed);
+            Assert.Equal(10, profile.GeofencingZone.Rows.Count);
+            Assert.Equal(14.5, (double)profile.GeofencingZone.Rows[0]["Y"]);
+            Assert.Equal(500, (double)profile.GeofencingZone.Rows[0]["R"]);
+            string io = string.Concat(Enumerable.Repeat("0,0,0,10,0,", 15));
+            Assert.True(new ProfileParserIO().Fill("P:sIO:" + io + "\r", profile, out allSuppliedParsed));
+            Assert.True(allSuppliedParsed);
+            Assert.Equal(15, profile.IOevent.Rows.Count);
+            Assert.True(new ProfileParserOP().Fill("P:sOP:" + string.Concat(Enumerable.Repeat("26201,", 200)) + "\r", profile, out allSuppliedParsed));
+            Assert.True(allSuppliedParsed);
+            Assert.Equal(200, profile.OP.Rows.Count);
         }
     }
 }
