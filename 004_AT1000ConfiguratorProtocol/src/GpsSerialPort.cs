@@ -160,7 +160,8 @@ namespace AT1000Configurator.Protocol
 
         /// <summary>
         /// Runs on a SerialPort worker thread and appends to _buffer while the worker loops read
-        /// and clear it. No lock guards _buffer between the two. Under Mono FillBuffer calls it.
+        /// and clear it; both sides change or read _buffer only under lock (_buffer). Under Mono
+        /// FillBuffer calls it.
         /// </summary>
         private void _port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -169,7 +170,10 @@ namespace AT1000Configurator.Protocol
                 if (_port.IsOpen)
                 {
                     string inputBuffer = _port.ReadExisting();
-                    _buffer.Append(inputBuffer);
+                    lock (_buffer)
+                    {
+                        _buffer.Append(inputBuffer);
+                    }
                     _portLogger.AddNewInputRecord(inputBuffer);
 
                     Log(string.Format("Data received {0}", inputBuffer));
@@ -246,7 +250,8 @@ namespace AT1000Configurator.Protocol
         }
 
         /// <summary>
-        /// Only InvalidOperationException is caught; other close errors propagate to the caller.
+        /// Returns false and logs the error instead of throwing when the port cannot be closed, for
+        /// example when its adapter was unplugged.
         /// </summary>
         public bool Close()
         {
@@ -258,7 +263,7 @@ namespace AT1000Configurator.Protocol
 
                 }
             }
-            catch (InvalidOperationException x)
+            catch (Exception x)
             {
                 LogError("While closing port " + PortName, x);
                 return false;
@@ -405,12 +410,11 @@ namespace AT1000Configurator.Protocol
                 }
                 finally
                 {
-                    // The monitor is exited before the busy flag is cleared and the port is
-                    // closed, so a queued caller can acquire the monitor before the port has
-                    // closed.
-                    Monitor.Exit(_port);
+                    // The busy flag is cleared and the port closed before the monitor is exited,
+                    // so a queued caller never has the port closed under it.
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
             };
 
@@ -461,9 +465,9 @@ namespace AT1000Configurator.Protocol
                 }
                 finally
                 {
-                    Monitor.Exit(_port);
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
             };
 
@@ -502,7 +506,7 @@ namespace AT1000Configurator.Protocol
                                 FillBuffer();
                                 if (_buffer.Length > 0)
                                 {
-                                    packet = new IMEIResponse(_buffer.ToString());
+                                    packet = new IMEIResponse(BufferText());
                                 }
                                 processTime = DateTime.Now.Subtract(startTime);
 
@@ -542,9 +546,9 @@ namespace AT1000Configurator.Protocol
                 }
                 finally
                 {
-                    Monitor.Exit(_port);
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
             };
 
@@ -579,7 +583,7 @@ namespace AT1000Configurator.Protocol
                         FillBuffer();
                         if (_buffer.Length > 0)
                         {
-                            packet = new StartupResponse(_buffer.ToString());
+                            packet = new StartupResponse(BufferText());
                         }
                         processTime = DateTime.Now.Subtract(startTime);
 
@@ -606,9 +610,9 @@ namespace AT1000Configurator.Protocol
                 }
                 finally
                 {
-                    Monitor.Exit(_port);
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
             };
 
@@ -647,7 +651,7 @@ namespace AT1000Configurator.Protocol
                             FillBuffer();
                             if (_buffer.Length > 0)
                             {
-                                packet = new FirmwareVersionResponse(_buffer.ToString());
+                                packet = new FirmwareVersionResponse(BufferText());
                             }
                             processTime = DateTime.Now.Subtract(startTime);
 
@@ -684,9 +688,9 @@ namespace AT1000Configurator.Protocol
                 }
                 finally
                 {
-                    Monitor.Exit(_port);
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
             };
 
@@ -732,12 +736,9 @@ namespace AT1000Configurator.Protocol
                             else
                             {
                                 OnProfileNotLoaded(0);
-                                OnProfileReceived(new ProfileReceivedEventArgs(ProfileReceivedResult.NotReceived));
+                                _parsingResultArgs = new ProfileReceivedEventArgs(ProfileReceivedResult.NotReceived);
                             }
 
-                            // When the base profile did not load, _parsingResultArgs is still null
-                            // from above, so this line throws. The exception is caught below,
-                            // which reports Error and then NotReceived.
                             if (_parsingResultArgs.Result == ProfileReceivedResult.Ok)
                             {
                                 //Process device profiles
@@ -801,9 +802,9 @@ namespace AT1000Configurator.Protocol
                 }
                 finally
                 {
-                    Monitor.Exit(_port);
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
             };
 
@@ -857,7 +858,7 @@ namespace AT1000Configurator.Protocol
                                             FillBuffer();
                                             if (_buffer.Length > 0)
                                             {
-                                                packet = new ProfileProcessedConfirmation(_buffer.ToString());
+                                                packet = new ProfileProcessedConfirmation(BufferText());
                                             }
 
                                             //Monitoring Answer flow
@@ -870,7 +871,7 @@ namespace AT1000Configurator.Protocol
                                                     FillBuffer();
                                                     if (_buffer.Length > 0)
                                                     {
-                                                        var matrixFeedback = new PCMatrixProcessedConfirmation(_buffer.ToString());
+                                                        var matrixFeedback = new PCMatrixProcessedConfirmation(BufferText());
                                                         // Replaces, rather than adds to, the confirmations
                                                         // exposed by GetMatrixConfirms.
                                                         SetMatrixConfirms(matrixFeedback.GetResult());
@@ -921,7 +922,7 @@ namespace AT1000Configurator.Protocol
                                         FillBuffer();
                                         if (_buffer.Length > 0)
                                         {
-                                            lastBaseFlashedPacket = new ProfileFlashedResponse(_buffer.ToString());
+                                            lastBaseFlashedPacket = new ProfileFlashedResponse(BufferText());
                                         }
                                         processTime = DateTime.Now.Subtract(startTime);
 
@@ -985,7 +986,7 @@ namespace AT1000Configurator.Protocol
                                                     FillBuffer();
                                                     if (_buffer.Length > 0)
                                                     {
-                                                        packet = new ProfileProcessedConfirmation(_buffer.ToString());
+                                                        packet = new ProfileProcessedConfirmation(BufferText());
                                                     }
                                                     processTime = DateTime.Now.Subtract(startTime);
 
@@ -1022,7 +1023,7 @@ namespace AT1000Configurator.Protocol
                                                         // Each new buffer snapshot overwrites this device's
                                                         // slot, so the slot holds the last parse attempt,
                                                         // valid or not.
-                                                        deviceFlashedPackets[(deviceNumber - 1)] = new DeviceProfileFlashedResponse(_buffer.ToString());
+                                                        deviceFlashedPackets[(deviceNumber - 1)] = new DeviceProfileFlashedResponse(BufferText());
                                                     }
                                                     processTime = DateTime.Now.Subtract(startTime);
 
@@ -1083,9 +1084,9 @@ namespace AT1000Configurator.Protocol
                     // here; there is no finally block. Every early return above goes through
                     // EmeregencyExit, which does the same work, so each path releases the monitor
                     // exactly once.
-                    Monitor.Exit(_port);
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
                 catch (Exception ex)
                 {
@@ -1101,10 +1102,6 @@ namespace AT1000Configurator.Protocol
 
         public void ValidateSent(string softwareVersion)
         {
-            // A fresh ProfileSet is assigned even when the monitor is busy and the callback
-            // returns without reading. In that case LastProfileReadFromFlash becomes empty.
-            _readProfile = new ProfileSet();
-
             WaitCallback callback = delegate(object state)
             {
                 Thread.CurrentThread.Name = "Validation thread";
@@ -1117,6 +1114,8 @@ namespace AT1000Configurator.Protocol
                 {
                     return;
                 }
+
+                _readProfile = new ProfileSet();
 
                 try
                 {
@@ -1137,7 +1136,7 @@ namespace AT1000Configurator.Protocol
                         else
                         {
                             OnProfileNotLoaded(0);
-                            OnProfileReceived(new ProfileReceivedEventArgs(ProfileReceivedResult.NotReceived));
+                            _parsingResultArgs = new ProfileReceivedEventArgs(ProfileReceivedResult.NotReceived);
                         }
                         if (_parsingResultArgs.Result == ProfileReceivedResult.Ok)
                         {
@@ -1165,8 +1164,7 @@ namespace AT1000Configurator.Protocol
                             }
                         }
 
-                        // Raised whatever the outcome. A null _parsingResultArgs after a failed
-                        // base load throws first and is reported through the catch block.
+                        // Raised whatever the outcome.
                         OnProfileValidated(_parsingResultArgs);
                 }
                 catch (Exception ex)
@@ -1177,9 +1175,9 @@ namespace AT1000Configurator.Protocol
                 }
                 finally
                 {
-                    Monitor.Exit(_port);
                     _isBusy = false;
                     OnChangedBusy();
+                    Monitor.Exit(_port);
                 }
             };
 
@@ -1202,7 +1200,18 @@ namespace AT1000Configurator.Protocol
 
         private void ClearBuffer()
         {
-            _buffer.Remove(0, _buffer.Length);
+            lock (_buffer)
+            {
+                _buffer.Remove(0, _buffer.Length);
+            }
+        }
+
+        private string BufferText()
+        {
+            lock (_buffer)
+            {
+                return _buffer.ToString();
+            }
         }
 
         /// <summary>
@@ -1261,8 +1270,8 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    PingResponse ping = new PingResponse(_buffer.ToString());
-                    Debug("***** TryPingResponse() _buffer={0}", new object[] { _buffer.ToString() });
+                    PingResponse ping = new PingResponse(BufferText());
+                    Debug("***** TryPingResponse() _buffer={0}", new object[] { BufferText() });
                     isOk = ping.IsValid;
                 }
 
@@ -1305,8 +1314,8 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    FirmwareVersionResponse fwPacket = new FirmwareVersionResponse(_buffer.ToString());
-                    Debug("***** TryFirmwareResponse() _buffer={0}", new object[] { _buffer.ToString() });
+                    FirmwareVersionResponse fwPacket = new FirmwareVersionResponse(BufferText());
+                    Debug("***** TryFirmwareResponse() _buffer={0}", new object[] { BufferText() });
                     if (fwPacket.IsValid)
                     {
                         OnFirmwareVersionReceived(fwPacket.Response);
@@ -1360,7 +1369,7 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    var packet = new BatteryLevelResponse(_buffer.ToString());
+                    var packet = new BatteryLevelResponse(BufferText());
                     if (packet.IsValid)
                     {
                         return packet.Response;
@@ -1398,7 +1407,7 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    var packet = new BatteryResetResponse(_buffer.ToString());
+                    var packet = new BatteryResetResponse(BufferText());
                     if (packet.IsValid)
                     {
                         return packet.IsValid;
@@ -1427,9 +1436,8 @@ namespace AT1000Configurator.Protocol
         }
 
         /// <summary>
-        /// Returns the validity of the first non-empty buffer snapshot, even if the reply is still
-        /// only partly received. It waits only while the buffer is empty, up to
-        /// WaitLoadProfileTimeout.
+        /// Polls until a valid load reply or WaitLoadProfileTimeout, so a reply that arrives in
+        /// parts is judged once it is whole.
         /// </summary>
         private bool LoadDeviceProfileResponse()
         {
@@ -1443,9 +1451,12 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    LoadDeviceProfileResponse packet = new LoadDeviceProfileResponse(_buffer.ToString());
-                    Debug("***** LoadDeviceProfileResponse() _buffer={0}", new object[] { _buffer.ToString() });
-                    return packet.IsValid;
+                    LoadDeviceProfileResponse packet = new LoadDeviceProfileResponse(BufferText());
+                    Debug("***** LoadDeviceProfileResponse() _buffer={0}", new object[] { BufferText() });
+                    if (packet.IsValid)
+                    {
+                        return true;
+                    }
                 }
 
                 processedTime = DateTime.Now.Subtract(startTime);
@@ -1468,8 +1479,8 @@ namespace AT1000Configurator.Protocol
         }
 
         /// <summary>
-        /// As with the device load, the first non-empty buffer decides the result; the buffer is
-        /// not cleared on timeout.
+        /// As with the device load, it waits for a valid reply; the buffer is not cleared on
+        /// timeout.
         /// </summary>
         private bool LoadBaseProfileResponse()
         {
@@ -1484,9 +1495,12 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    LoadBaseProfileResponse packet = new LoadBaseProfileResponse(_buffer.ToString());
-                    Debug("***** LoadBaseProfileResponse() _buffer={0}", new object[] { _buffer.ToString() });
-                    return packet.IsValid;
+                    LoadBaseProfileResponse packet = new LoadBaseProfileResponse(BufferText());
+                    Debug("***** LoadBaseProfileResponse() _buffer={0}", new object[] { BufferText() });
+                    if (packet.IsValid)
+                    {
+                        return true;
+                    }
                 }
 
                 processedTime = DateTime.Now.Subtract(startTime);
@@ -1535,8 +1549,11 @@ namespace AT1000Configurator.Protocol
         /// </summary>
         private void RemoveBufferSubstring(string substring)
         {
-            int index = _buffer.ToString().IndexOf(substring);
-            _buffer.Remove(index, substring.Length);
+            lock (_buffer)
+            {
+                int index = _buffer.ToString().IndexOf(substring);
+                _buffer.Remove(index, substring.Length);
+            }
         }
 
         /// <summary>
@@ -1550,12 +1567,15 @@ namespace AT1000Configurator.Protocol
         }
 
         /// <summary>
-        /// Throws NullReferenceException when firmwareVer is null, which
-        /// TryValidateFirmwareResponse returns on timeout. Callers run inside a try block, so a
-        /// missing firmware reply ends up as an Error event rather than a Misversion event.
+        /// A missing firmware reply (null on timeout, empty on a closed port) does not fit, so it
+        /// ends up as a Misversion event.
         /// </summary>
         private static bool CompareVersions(string softwareVer, string firmwareVer)
         {
+            if (string.IsNullOrEmpty(firmwareVer))
+            {
+                return false;
+            }
             // The firmware string is compared on its first two dot-separated fields and the
             // software string on its second and third. For example, software "4.2.7" matches
             // firmware "2.7" or "2.7.x". Both strings need enough fields and numeric parts, or an
@@ -1699,7 +1719,7 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    if (prBuilder.TryBuild(_buffer.ToString()))
+                    if (prBuilder.TryBuild(BufferText()))
                     {
                         LogBuffer();
 
@@ -1748,16 +1768,16 @@ namespace AT1000Configurator.Protocol
         }
 
         /// <summary>
-        /// Exits the monitor taken by the calling callback, then clears the busy flag, which closes
-        /// the port. It must be called only on a thread that currently holds _port, or Monitor.Exit
+        /// Clears the busy flag, which closes the port, then exits the monitor taken by the calling
+        /// callback. It must be called only on a thread that currently holds _port, or Monitor.Exit
         /// throws SynchronizationLockException.
         /// </summary>
         private void EmeregencyExit()
         {
-            Monitor.Exit(_port);
-
             _isBusy = false;
             OnChangedBusy();
+
+            Monitor.Exit(_port);
         }
 
         private void SetMatrixConfirms(bool[] input)
@@ -1779,15 +1799,17 @@ namespace AT1000Configurator.Protocol
         }
 
         /// <summary>
-        /// A non-numeric level is reported as an Error event. The battery event is invoked without
-        /// a null check, so with no subscriber this throws NullReferenceException.
+        /// A non-numeric level is reported as an Error event.
         /// </summary>
         protected void OnBatteryLevelRecived(string level)
         {
             int value = -1;
             if (int.TryParse(level, out value))
             {
-                _batteryLevelRecived(this, new BatteryLevelEventArgs(value));
+                if (_batteryLevelRecived != null)
+                {
+                    _batteryLevelRecived(this, new BatteryLevelEventArgs(value));
+                }
             }
             else
             {
@@ -1795,12 +1817,12 @@ namespace AT1000Configurator.Protocol
             }
         }
 
-        /// <summary>
-        /// Invoked without a null check; it throws if there are no subscribers.
-        /// </summary>
         protected void OnBatteryCounterResetConfirmRecived()
         {
-            _batteryCounterResetConfirmRecived(this, EventArgs.Empty);
+            if (_batteryCounterResetConfirmRecived != null)
+            {
+                _batteryCounterResetConfirmRecived(this, EventArgs.Empty);
+            }
         }
 
         protected void OnImei(string imei)
@@ -1835,22 +1857,27 @@ namespace AT1000Configurator.Protocol
             }
         }
 
-        /// <summary>
-        /// These three raisers also lack null checks. With no subscriber, the resulting exception
-        /// is reported through the caller's catch block.
-        /// </summary>
         protected void OnMisversion()
         {
-            _misversion(this, EventArgs.Empty);
+            if (_misversion != null)
+            {
+                _misversion(this, EventArgs.Empty);
+            }
         }
         protected void OnWrongPacketCount()
         {
-            _wrongPacketCount(this, EventArgs.Empty);
+            if (_wrongPacketCount != null)
+            {
+                _wrongPacketCount(this, EventArgs.Empty);
+            }
         }
 
         protected void OnProfileNotLoaded(byte errorCode)
         {
-            _profileNotLoaded(this, new ProfileNotLoadedEventArgs(errorCode));
+            if (_profileNotLoaded != null)
+            {
+                _profileNotLoaded(this, new ProfileNotLoadedEventArgs(errorCode));
+            }
         }
 
         protected void OnProfileReceived(ProfileReceivedEventArgs args)
@@ -1938,7 +1965,7 @@ namespace AT1000Configurator.Protocol
         {
             ILog l = LogManager.GetLogger("Protocol.BufferLogger");
             if (l.IsDebugEnabled)
-                l.DebugFormat("BUFFER: {0}", _buffer);
+                l.DebugFormat("BUFFER: {0}", BufferText());
         }
 
         private static void LogPacket(IResponsePacket packet)

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Threading;
 
 namespace AT1000Device
 {
@@ -245,9 +246,11 @@ namespace AT1000Device
         }
 
         /// <summary>
-        /// Reads requests byte by byte up to each "\n" and writes each answer at once.
+        /// Reads requests byte by byte up to each "\n" and writes each answer at once; with a split
+        /// of some ms, all of it but its last two characters, then those after the split, as a
+        /// serial line may deliver it. A muted request gets no answer.
         /// </summary>
-        private void Serve(Stream input, Stream output)
+        private void Serve(Stream input, Stream output, int split, string mute)
         {
             StringBuilder line = new StringBuilder();
             int b;
@@ -260,22 +263,28 @@ namespace AT1000Device
                 }
                 string request = line.ToString().Trim('\r');
                 line.Length = 0;
-                string answer = request.Length > 0 ? Answer(request) : null;
+                string answer = request.Length > 0 && request != mute ? Answer(request) : null;
                 if (answer != null)
                 {
-                    byte[] bytes = Encoding.ASCII.GetBytes(answer);
-                    output.Write(bytes, 0, bytes.Length);
-                    output.Flush();
+                    int first = split > 0 ? answer.Length - 2 : answer.Length;
+                    foreach (string part in new string[] { answer.Substring(0, first), answer.Substring(first) })
+                    {
+                        byte[] bytes = Encoding.ASCII.GetBytes(part);
+                        output.Write(bytes, 0, bytes.Length);
+                        output.Flush();
+                        Thread.Sleep(part.Length > 0 ? split : 0);
+                    }
                 }
             }
         }
 
         /// <summary>
-        /// AT1000Device --port PATH [--imei DIGITS] [--firmware X.Y]
+        /// AT1000Device --port PATH [--imei DIGITS] [--firmware X.Y] [--split MS] [--mute REQUEST]
         /// </summary>
         private static int Main(string[] args)
         {
-            string port = null, imei = "356938035643809", firmware = "1.2";
+            string port = null, imei = "356938035643809", firmware = "1.2", mute = null;
+            int split = 0;
             bool usage = args.Length % 2 != 0;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -291,6 +300,14 @@ namespace AT1000Device
                 {
                     firmware = args[i + 1];
                 }
+                else if (args[i] == "--split")
+                {
+                    usage |= !int.TryParse(args[i + 1], out split);
+                }
+                else if (args[i] == "--mute")
+                {
+                    mute = args[i + 1];
+                }
                 else
                 {
                     usage = true;
@@ -298,7 +315,7 @@ namespace AT1000Device
             }
             if (usage || port == null)
             {
-                Console.Error.WriteLine("usage: AT1000Device --port PATH [--imei DIGITS] [--firmware X.Y]");
+                Console.Error.WriteLine("usage: AT1000Device --port PATH [--imei DIGITS] [--firmware X.Y] [--split MS] [--mute REQUEST]");
                 return 2;
             }
 
@@ -309,7 +326,7 @@ namespace AT1000Device
                 using (FileStream input = new FileStream(port, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
                 using (FileStream output = new FileStream(port, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
                 {
-                    device.Serve(input, output);
+                    device.Serve(input, output, split, mute);
                 }
             }
             catch (IOException)

@@ -7,7 +7,7 @@ namespace AT1000Configurator.Protocol.Parsing {
 
         public BatteryLevelResponse( string input ) {
 
-            // The pattern has no end token, so it can match anywhere in a longer buffer.
+            // The pattern ends with the end token, so a level still arriving is not taken.
             this._match = FirmwareVersionRegex.Match( input, 0 );
 
         }
@@ -33,7 +33,7 @@ namespace AT1000Configurator.Protocol.Parsing {
         /// <summary>
         /// The level may be negative.
         /// </summary>
-        private static readonly Regex FirmwareVersionRegex = new Regex( "Battery left: (?<level>([-]?\\d+))", RegexOptions.Compiled | RegexOptions.CultureInvariant );
+        private static readonly Regex FirmwareVersionRegex = new Regex( "Battery left: (?<level>([-]?\\d+))\\s*" + Constants.ResponsePacketEndToken, RegexOptions.Compiled | RegexOptions.CultureInvariant );
 
         private Match _match;
 

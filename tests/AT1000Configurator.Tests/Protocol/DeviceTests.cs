@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using AT1000Configurator.Common;
 using AT1000Configurator.Protocol;
 using Jalterex.ModuleConfiguration.AT1000;
@@ -25,6 +26,55 @@ namespace AT1000Configurator.Tests.Protocol
                 Assert.True(ProfileValidator.IsProfileValid(profile));
                 events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived");
             }
+        }
+
+        [Fact]
+        public void AReadEndsOnceWithNoErrorWhenAnswersComeInPartsOrNotAtAllOrGoUnheard()
+        {
+            PortEvents events = new PortEvents(null, "BatteryLevelRecived");
+            using (events)
+            {
+                events.Port.ReadProfile(new ProfileSet(), PortEvents.SoftwareVersion);
+                Assert.Equal(ProfileReceivedResult.Ok, events.Wait<ProfileReceivedEventArgs>("ProfileReceived").Result);
+            }
+            Assert.Empty(events.Left.Intersect(new[] { "Error", "ProfileReceived" }));
+
+            App.MainFormDriver.StandIn("--firmware 1.3", port =>
+            {
+                using (events = new PortEvents(port, "MisVersion"))
+                {
+                    events.Port.ReadProfile(new ProfileSet(), PortEvents.SoftwareVersion);
+                    Assert.Equal(ProfileReceivedResult.NotReceived, events.Wait<ProfileReceivedEventArgs>("ProfileReceived").Result);
+                }
+                Assert.DoesNotContain("Error", events.Left);
+            });
+
+            App.MainFormDriver.StandIn("--split 100", port =>
+            {
+                using (events = new PortEvents(port))
+                {
+                    events.Port.ReadProfile(new ProfileSet(), PortEvents.SoftwareVersion);
+                    Assert.Equal(ProfileReceivedResult.Ok, events.Wait<ProfileReceivedEventArgs>("ProfileReceived").Result);
+                    Assert.Equal(100, events.Wait<BatteryLevelEventArgs>("BatteryLevelRecived").Level);
+                }
+            });
+
+            App.MainFormDriver.StandIn("--mute PB:load_profile1", port =>
+            {
+                using (events = new PortEvents(port))
+                {
+                    events.Port.ReadProfile(new ProfileSet(), PortEvents.SoftwareVersion);
+                    Assert.Equal(0, events.Wait<ProfileNotLoadedEventArgs>("ProfileNotLoaded").ErrorCode);
+                    Assert.Equal(ProfileReceivedResult.NotReceived, events.Wait<ProfileReceivedEventArgs>("ProfileReceived").Result);
+                }
+                Assert.Empty(events.Left.Intersect(new[] { "Error", "ProfileReceived" }));
+                using (events = new PortEvents(port, "ProfileNotLoaded"))
+                {
+                    events.Port.ValidateSent(PortEvents.SoftwareVersion);
+                    Assert.Equal(ProfileReceivedResult.NotReceived, events.Wait<ProfileReceivedEventArgs>("ProfileValidated").Result);
+                }
+                Assert.DoesNotContain("Error", events.Left);
+            });
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -9,8 +10,9 @@ using AT1000Configurator.Protocol;
 namespace AT1000Configurator.Tests.Protocol
 {
     /// <summary>
-    /// Records every event GpsSerialPort.Instance raises while it lives, and points the port at the
-    /// device stand-in given (AT1000_PORT by default). Wait returns the next event of a name.
+    /// Records every event GpsSerialPort.Instance raises while it lives (but those named unheard, which
+    /// it leaves without a handler), and points the port at the device stand-in given (AT1000_PORT by
+    /// default). Wait returns the next event of a name; Left names those not yet taken.
     /// </summary>
     internal sealed class PortEvents : IDisposable
     {
@@ -24,12 +26,12 @@ namespace AT1000Configurator.Tests.Protocol
         private readonly List<KeyValuePair<EventInfo, Delegate>> _handlers = new List<KeyValuePair<EventInfo, Delegate>>();
         private readonly string _previousPortName;
 
-        public PortEvents(string portName = null)
+        public PortEvents(string portName = null, params string[] unheard)
         {
             _previousPortName = Port.PortName;
             Port.PortName = portName ?? Environment.GetEnvironmentVariable("AT1000_PORT");
             MethodInfo record = typeof(Sink).GetMethod("Record");
-            foreach (EventInfo info in typeof(GpsSerialPort).GetEvents())
+            foreach (EventInfo info in typeof(GpsSerialPort).GetEvents().Where(e => !unheard.Contains(e.Name)))
             {
                 Delegate handler = Delegate.CreateDelegate(info.EventHandlerType, new Sink(info.Name, this), record);
                 info.AddEventHandler(Port, handler);
@@ -40,6 +42,11 @@ namespace AT1000Configurator.Tests.Protocol
         public GpsSerialPort Port
         {
             get { return GpsSerialPort.Instance; }
+        }
+
+        public string[] Left
+        {
+            get { lock (_events) return _events.Select(e => e.Key).ToArray(); }
         }
 
         /// <summary>
