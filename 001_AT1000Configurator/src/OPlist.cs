@@ -108,17 +108,19 @@ namespace AT1000Configurator
         private void opListDataGridView_DataError_1(object sender, DataGridViewDataErrorEventArgs e)
         {
             int n;
-            // Text that does not parse as an integer is reset to 0.
-            if (!int.TryParse(this.opListDataGridView[e.ColumnIndex, e.RowIndex].Value.ToString(), out n))
+            // Typed text that does not parse as an integer is reset to 0.
+            if (!int.TryParse(this.opListDataGridView[e.ColumnIndex, e.RowIndex].EditedFormattedValue.ToString(), out n))
             {
                 this.opListDataGridView[e.ColumnIndex, e.RowIndex].Value = 0; //set to 0
+                this.opListDataGridView.RefreshEdit();
                 return;
             }
-            // Codes above 99999999 are reset to 0.
-            if ((uint)this.opListDataGridView[e.ColumnIndex, e.RowIndex].Value < 0 ||
-               (uint)this.opListDataGridView[e.ColumnIndex, e.RowIndex].Value > 99999999) //max code number
+            // Codes below 0 or above 99999999 are reset to 0.
+            if (n < 0 ||
+               n > 99999999) //max code number
             {
                 this.opListDataGridView[e.ColumnIndex, e.RowIndex].Value = 0; //set to 0
+                this.opListDataGridView.RefreshEdit();
             }
         }
 

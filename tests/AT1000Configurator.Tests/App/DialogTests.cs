@@ -46,12 +46,24 @@ namespace AT1000Configurator.Tests.App
                     Click(f, "discardBtn");
                 }).OP.Rows[0][0];
                 Assert.NotEqual(77u, first);
+                object shown = null;
                 ProfileSet profile = Edit<OPlist>(form, "opButton", f =>
                 {
-                    Get<DataGridView>(f, "opListDataGridView")[0, 0].Value = 77u;
+                    DataGridView grid = Get<DataGridView>(f, "opListDataGridView");
+                    grid[0, 0].Value = 77u;
+                    grid[0, 1].Value = 5u;
+                    // Text that is no code is reset to 0.
+                    grid.Focus();
+                    grid.CurrentCell = grid[0, 1];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "abc";
+                    Call<bool>(grid, "ProcessDialogKey", Keys.Enter);
+                    shown = grid[0, 1].EditedFormattedValue;
                     Click(f, "acceptBtn");
                 });
                 Assert.Equal(77u, profile.OP.Rows[0][0]);
+                Assert.Equal(0u, profile.OP.Rows[1][0]);
+                Assert.Equal("0", shown);
                 Assert.Equal(200, profile.OP.Rows.Count);
             });
         }
