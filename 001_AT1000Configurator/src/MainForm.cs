@@ -893,8 +893,10 @@ namespace AT1000Configurator
                         }
                         if (wantToOpen)
                         {
-                            MatrixForm matrixForm = new MatrixForm(_profile.Tables["PCMatrix"],confirms);
-                            matrixForm.ShowDialog(this);
+                            using (MatrixForm matrixForm = new MatrixForm(_profile.Tables["PCMatrix"],confirms))
+                            {
+                                matrixForm.ShowDialog(this);
+                            }
                         }
                     }
                     else
@@ -954,28 +956,36 @@ namespace AT1000Configurator
 
         private void _gpuc_opButtunCLick(object sender, EventArgs args)
         {
-            OPlist op = new OPlist(_profile.Tables["OP"]);
-            op.ShowDialog(this);
+            using (OPlist op = new OPlist(_profile.Tables["OP"]))
+            {
+                op.ShowDialog(this);
+            }
         }
 
         private void _gpuc_profileButtunCLic(object sender, EventArgs args)
         {
-            MatrixForm mf = new MatrixForm(_profile.Tables["PCMatrix"]);
-            mf.ShowDialog(this);
+            using (MatrixForm mf = new MatrixForm(_profile.Tables["PCMatrix"]))
+            {
+                mf.ShowDialog(this);
+            }
         }
 
         private void _gpuc_ioButtunCLic(object sender, EventArgs args)
         {
-            IOEventsForm ioef = new IOEventsForm(_profile.Tables["IOevent"]);
-            ioef.ShowDialog(this);
+            using (IOEventsForm ioef = new IOEventsForm(_profile.Tables["IOevent"]))
+            {
+                ioef.ShowDialog(this);
+            }
         }
 
         private void _gpuc_geoZoneButtunCLic(object sender, EventArgs args)
         {
             // The cast requires FrameBorderSize to be stored as a boxed uint.
-            GeofencingForm gf = new GeofencingForm((uint)_profile.Tables["Geofence"].Rows[0]["FrameBorderSize"],
-                                                    _profile.Tables["GeofencingZone"]);
-            gf.ShowDialog(this);
+            using (GeofencingForm gf = new GeofencingForm((uint)_profile.Tables["Geofence"].Rows[0]["FrameBorderSize"],
+                                                    _profile.Tables["GeofencingZone"]))
+            {
+                gf.ShowDialog(this);
+            }
         }
 
         private void _gpuc_msButtunCLic(object sender, EventArgs args)
@@ -986,17 +996,21 @@ namespace AT1000Configurator
                 msEnabled = true;
             }
             // ScanTimer, MSmask and MovStateTimer must be stored as boxed uint for these casts.
-            MovementSensorForm msf = new MovementSensorForm(msEnabled,
+            using (MovementSensorForm msf = new MovementSensorForm(msEnabled,
                                             (uint)_profile.Tables["MovementSensor"].Rows[0]["ScanTimer"],
                                             (uint)_profile.Tables["MovementSensor"].Rows[0]["MSmask"],
-                                            (uint)_profile.Tables["MovementSensor"].Rows[0]["MovStateTimer"]);
-            msf.ShowDialog(this);
+                                            (uint)_profile.Tables["MovementSensor"].Rows[0]["MovStateTimer"]))
+            {
+                msf.ShowDialog(this);
+            }
         }
 
         private void _gpuc_authPhoneButtunCLic(object sender, EventArgs args)
         {
-            AuthorizedPhonesForm apf = new AuthorizedPhonesForm(_profile.Tables["PhoneNumber"]);
-            apf.ShowDialog(this);
+            using (AuthorizedPhonesForm apf = new AuthorizedPhonesForm(_profile.Tables["PhoneNumber"]))
+            {
+                apf.ShowDialog(this);
+            }
         }
 #endregion
 
