@@ -28,6 +28,7 @@ namespace AT1000Configurator.Protocol
         private List<bool> _matrixConfirmation;
 
         private StringBuilder _buffer;
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
         private ProfileParseInvoker _profileParser;
 
         #region Instance
@@ -160,7 +161,7 @@ namespace AT1000Configurator.Protocol
 
         /// <summary>
         /// Runs on a SerialPort worker thread and appends to _buffer while the worker loops read
-        /// and clear it; both sides change or read _buffer only under lock (_buffer). Under Mono
+        /// and clear it; both sides change it or take its text only under lock (_buffer). Under Mono
         /// FillBuffer calls it.
         /// </summary>
         private void _port_DataReceived(object sender, SerialDataReceivedEventArgs e)
@@ -1192,7 +1193,7 @@ namespace AT1000Configurator.Protocol
         /// </summary>
         private void FillBuffer()
         {
-            if (Type.GetType("Mono.Runtime") != null)
+            if (IsMono)
             {
                 _port_DataReceived(_port, null);
             }
@@ -1270,8 +1271,9 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    PingResponse ping = new PingResponse(BufferText());
-                    Debug("***** TryPingResponse() _buffer={0}", new object[] { BufferText() });
+                    string text = BufferText();
+                    PingResponse ping = new PingResponse(text);
+                    Debug("***** TryPingResponse() _buffer={0}", new object[] { text });
                     isOk = ping.IsValid;
                 }
 
@@ -1314,8 +1316,9 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    FirmwareVersionResponse fwPacket = new FirmwareVersionResponse(BufferText());
-                    Debug("***** TryFirmwareResponse() _buffer={0}", new object[] { BufferText() });
+                    string text = BufferText();
+                    FirmwareVersionResponse fwPacket = new FirmwareVersionResponse(text);
+                    Debug("***** TryFirmwareResponse() _buffer={0}", new object[] { text });
                     if (fwPacket.IsValid)
                     {
                         OnFirmwareVersionReceived(fwPacket.Response);
@@ -1451,8 +1454,9 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    LoadDeviceProfileResponse packet = new LoadDeviceProfileResponse(BufferText());
-                    Debug("***** LoadDeviceProfileResponse() _buffer={0}", new object[] { BufferText() });
+                    string text = BufferText();
+                    LoadDeviceProfileResponse packet = new LoadDeviceProfileResponse(text);
+                    Debug("***** LoadDeviceProfileResponse() _buffer={0}", new object[] { text });
                     if (packet.IsValid)
                     {
                         return true;
@@ -1495,8 +1499,9 @@ namespace AT1000Configurator.Protocol
 
                 if (_buffer.Length > 0)
                 {
-                    LoadBaseProfileResponse packet = new LoadBaseProfileResponse(BufferText());
-                    Debug("***** LoadBaseProfileResponse() _buffer={0}", new object[] { BufferText() });
+                    string text = BufferText();
+                    LoadBaseProfileResponse packet = new LoadBaseProfileResponse(text);
+                    Debug("***** LoadBaseProfileResponse() _buffer={0}", new object[] { text });
                     if (packet.IsValid)
                     {
                         return true;

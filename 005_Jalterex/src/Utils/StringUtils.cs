@@ -157,7 +157,8 @@ namespace Jalterex.Utils
 		{
 			string result;
 			
-			string portInUrl = urlRegex.Match(url).Result("${port}");
+			Match match = urlRegex.Match(url);
+			string portInUrl = match.Result("${port}");
 			// if not found, return build url
 			if (portInUrl == string.Empty)
 			{
@@ -167,7 +168,7 @@ namespace Jalterex.Utils
 			{
 				// Otherwise the existing port text, colon included, is swapped for the new one where
 				// the regex found it.
-				Group portGroup = urlRegex.Match(url).Groups["port"];
+				Group portGroup = match.Groups["port"];
 				result = url.Remove(portGroup.Index, portGroup.Length).Insert(portGroup.Index, ":" + port);
 			}
 			
