@@ -483,15 +483,15 @@ namespace AT1000Configurator
         private void ChangeFirmware(string firmware)
         {
             firmwareStatusBox.Text = string.Format(Properties.Resources.Firmware, firmware);
-            string[] firmur = firmware.Split('.');
+            string[] firmwareParts = firmware.Split('.');
             // Firmware "3.2" matches only when softwareVersion.Minor is 3 and Build is 2. Any
             // other value stops the whole application, because this tool speaks only to the
             // firmware it was built for.
-            if (Convert.ToInt32(firmur[0]) != softwareVersion.Minor || Convert.ToInt32(firmur[1]) != softwareVersion.Build)
+            if (Convert.ToInt32(firmwareParts[0]) != softwareVersion.Minor || Convert.ToInt32(firmwareParts[1]) != softwareVersion.Build)
             {
                 // The message names the tool version that fits the reported firmware. For firmware
                 // "3.2" it reads "1.3.2.x".
-                string soft = string.Format("1.{0}.{1}.x", firmur[0], firmur[1]);
+                string soft = string.Format("1.{0}.{1}.x", firmwareParts[0], firmwareParts[1]);
                 string err = String.Format(Properties.Resources.FirmwareError, soft);
                 System.Windows.Forms.MessageBox.Show(err, Properties.Resources.ErrorMessageTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 Application.Exit();
