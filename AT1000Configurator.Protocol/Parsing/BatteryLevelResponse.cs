@@ -8,7 +8,7 @@ namespace AT1000Configurator.Protocol.Parsing {
         public BatteryLevelResponse( string input ) {
 
             // The pattern ends with the end token, so a level still arriving is not taken.
-            this._match = FirmwareVersionRegex.Match( input, 0 );
+            this._match = BatteryLevelRegex.Match( input, 0 );
 
         }
 
@@ -33,7 +33,7 @@ namespace AT1000Configurator.Protocol.Parsing {
         /// <summary>
         /// The level may be negative.
         /// </summary>
-        private static readonly Regex FirmwareVersionRegex = new Regex( "Battery left: (?<level>([-]?\\d+))\\s*" + Constants.ResponsePacketEndToken, RegexOptions.Compiled | RegexOptions.CultureInvariant );
+        private static readonly Regex BatteryLevelRegex = new Regex( "Battery left: (?<level>([-]?\\d+))\\s*" + Constants.ResponsePacketEndToken, RegexOptions.Compiled | RegexOptions.CultureInvariant );
 
         private Match _match;
 

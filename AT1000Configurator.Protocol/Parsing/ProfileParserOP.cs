@@ -11,7 +11,7 @@ namespace AT1000Configurator.Protocol.Parsing
     /// </summary>
     internal class ProfileParserOP : IProfileParser
     {
-        private static readonly Regex IORegex =
+        private static readonly Regex OPRegex =
             new Regex(@"P:sOP:(?<data>(\d+[,]?){200})\s*" +
                     Constants.ResponsePacketEndToken,
                     RegexOptions.Compiled | RegexOptions.CultureInvariant);
@@ -20,12 +20,12 @@ namespace AT1000Configurator.Protocol.Parsing
 
         public bool Fill(string input, ProfileSet profile, out bool suppliedInputParsed)
         {
-            Match match = IORegex.Match(input);
+            Match match = OPRegex.Match(input);
             suppliedInputParsed = match.Success;
             if (!suppliedInputParsed)
             {
                 input = DefaultValue;
-                match = IORegex.Match(input);
+                match = OPRegex.Match(input);
             }
 
             if (match.Success)
@@ -55,13 +55,13 @@ namespace AT1000Configurator.Protocol.Parsing
         {
             get
             {
-                string dummyIO = string.Empty;
+                string dummyOP = string.Empty;
                 for (int i = 0; i < 200; i++)
                 {
-                    dummyIO += "0,";
+                    dummyOP += "0,";
                 }
                 // 200 zeros joined by commas, with the last comma removed.
-                return string.Format("P:sOP:{0}{1}", dummyIO.Remove(dummyIO.Length - 1, 1), Constants.ResponsePacketEndToken);
+                return string.Format("P:sOP:{0}{1}", dummyOP.Remove(dummyOP.Length - 1, 1), Constants.ResponsePacketEndToken);
             }
         }
 

@@ -13,7 +13,7 @@ namespace AT1000Configurator.Protocol.Parsing
         /// The name must be word characters followed by one whitespace character and then the end
         /// token.
         /// </summary>
-        private static readonly Regex FirmwareVersionRegex =
+        private static readonly Regex ProcessedRegex =
             new Regex(@"P:\w+\sprocessed" + Constants.ResponsePacketEndToken,
                 RegexOptions.Compiled | RegexOptions.CultureInvariant);
         private Match _match;
@@ -21,7 +21,7 @@ namespace AT1000Configurator.Protocol.Parsing
 
         public ProfileProcessedConfirmation(string input)
         {
-            _match = FirmwareVersionRegex.Match(input);
+            _match = ProcessedRegex.Match(input);
             _response = input;
         }
         #region IResponsePacket Members
