@@ -1348,12 +1348,12 @@ namespace AT1000Configurator.Protocol
 
             Send(new BatteryLevelRequest());
 
-            string proc = TryToGetBatteryLevelResponse();
+            string level = TryToGetBatteryLevelResponse();
 
-            if (!string.IsNullOrEmpty(proc))
+            if (!string.IsNullOrEmpty(level))
             {
-                OnBatteryLevelRecived(proc);
-                return proc;   
+                OnBatteryLevelRecived(level);
+                return level;   
             }
             else
             {
@@ -1600,7 +1600,7 @@ namespace AT1000Configurator.Protocol
             bool result = false;
             bool isFirstPacketOk = false;
             bool isLastPacketOk = false;
-            bool anyVersionParsed = false;
+            bool allSuppliedParsed = false;
             Dictionary<string, string> dataValidated = null;
 
             Debug("Profile parsing started. Total packets to parse {0}", responseDictionary.Count);
@@ -1622,15 +1622,15 @@ namespace AT1000Configurator.Protocol
                     isLastPacketOk = true;
                 }
 
-                result = _profileParser.BaseFill(responseDictionary, profile, out anyVersionParsed, out dataValidated);
+                result = _profileParser.BaseFill(responseDictionary, profile, out allSuppliedParsed, out dataValidated);
             }
 
             Debug("Profile parsing completed. Result={0}, firstPacket={1},lastPacket={2}, suppliedInputParsed={3}",
-                result, isFirstPacketOk, isLastPacketOk, anyVersionParsed);
+                result, isFirstPacketOk, isLastPacketOk, allSuppliedParsed);
 
-            // Data-validated is raised only when parsing succeeded and no version field was
+            // Data-validated is raised only when parsing succeeded and not every supplied reply was
             // parsed.
-            if (result && !anyVersionParsed)
+            if (result && !allSuppliedParsed)
             {
                 OnDataValidated(dataValidated);
             }
@@ -1658,7 +1658,7 @@ namespace AT1000Configurator.Protocol
             bool result = false;
             bool isFirstPacketOk = false;
             bool isLastPacketOk = false;
-            bool anyVersionParsed = false;
+            bool allSuppliedParsed = false;
             Dictionary<string, string> dataValidated = null;
 
             if (responseDictionary.Count == Constants.DeviceProfilePacketsCount)
@@ -1676,10 +1676,10 @@ namespace AT1000Configurator.Protocol
                     isLastPacketOk = true;
                 }
 
-                result = _profileParser.DeviceFill(responseDictionary, profile, out anyVersionParsed, out dataValidated);
+                result = _profileParser.DeviceFill(responseDictionary, profile, out allSuppliedParsed, out dataValidated);
             }
 
-            if (result && !anyVersionParsed)
+            if (result && !allSuppliedParsed)
             {
                 OnDataValidated(dataValidated);
             }
