@@ -743,7 +743,7 @@ namespace AT1000Configurator.Protocol
                             if (_parsingResultArgs.Result == ProfileReceivedResult.Ok)
                             {
                                 //Process device profiles
-                                for (byte deviceNumber = 1; deviceNumber <= 5; deviceNumber++)
+                                for (byte deviceNumber = 1; deviceNumber <= Constants.DeviceProfilesCount; deviceNumber++)
                                 {
                                     // The check on the previous result means a failed device stops
                                     // later devices from being read; each of those is reported as
@@ -1143,7 +1143,7 @@ namespace AT1000Configurator.Protocol
                         {
                             //Process device profiles
 
-                            for (byte deviceNumber = 1; deviceNumber <= 5; deviceNumber++)
+                            for (byte deviceNumber = 1; deviceNumber <= Constants.DeviceProfilesCount; deviceNumber++)
                             {
                                 if (LoadDeviceProfile(deviceNumber) && _parsingResultArgs.Result == ProfileReceivedResult.Ok)
                                 {
@@ -1282,7 +1282,7 @@ namespace AT1000Configurator.Protocol
 
             ClearBuffer();
 
-            Debug("***** TryPingResponse() ping={0}, processedTime.TotalMilliseconds={1} *****", ((object)isOk), ((object)processedTime.TotalMilliseconds));
+            Debug("***** TryPingResponse() ping={0}, processedTime.TotalMilliseconds={1} *****", isOk, processedTime.TotalMilliseconds);
 
             return isOk;
         }
@@ -1539,7 +1539,7 @@ namespace AT1000Configurator.Protocol
             }
             catch (TimeoutException toex)
             {
-                LogError("Timeout writing -->:{0} ;{1}", requestPacket.Request, toex.Message.ToString());
+                LogError("Timeout writing -->:{0} ;{1}", requestPacket.Request, toex.Message);
             }
             catch (Exception ex)
             {
