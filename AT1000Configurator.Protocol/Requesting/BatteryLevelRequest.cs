@@ -11,9 +11,8 @@ namespace AT1000Configurator.Protocol.Requesting
         {
             get
             {
-                string result = string.Format(Globalization.FormatProvider, ".battery_left{0}",
+                return string.Format(Globalization.FormatProvider, ".battery_left{0}",
                     Constants.RequestPacketEndToken);
-                return result;
             }
         }
         #endregion

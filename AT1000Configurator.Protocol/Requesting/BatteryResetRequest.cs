@@ -6,9 +6,7 @@ namespace AT1000Configurator.Protocol.Requesting {
             get {
 
                 // Sends ".cl_pwr" to reset the device battery counter.
-                string request = string.Format( Globalization.FormatProvider, ".cl_pwr{0}", Constants.RequestPacketEndToken );
-
-                return request;
+                return string.Format( Globalization.FormatProvider, ".cl_pwr{0}", Constants.RequestPacketEndToken );
 
             }
 

@@ -6,9 +6,7 @@ namespace AT1000Configurator.Protocol.Requesting {
             get {
 
                 // Sends ".debug_off" to stop the device debug output; no reply is awaited.
-                string request = string.Format( Globalization.FormatProvider, ".debug_off{0}", Constants.RequestPacketEndToken );
-
-                return request;
+                return string.Format( Globalization.FormatProvider, ".debug_off{0}", Constants.RequestPacketEndToken );
 
             }
 

@@ -6,9 +6,7 @@ namespace AT1000Configurator.Protocol.Requesting {
             get {
 
                 // Sends ".tst_device_info" to request the firmware version.
-                string request = string.Format( Globalization.FormatProvider, ".tst_device_info{0}", Constants.RequestPacketEndToken );
-
-                return request;
+                return string.Format( Globalization.FormatProvider, ".tst_device_info{0}", Constants.RequestPacketEndToken );
 
             }
 

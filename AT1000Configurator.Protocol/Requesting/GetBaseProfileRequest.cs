@@ -6,9 +6,7 @@ namespace AT1000Configurator.Protocol.Requesting {
             get {
 
                 // Asks the device for the base profile.
-                string request = string.Format( Globalization.FormatProvider, "PB:get_profile{0}", Constants.RequestPacketEndToken );
-
-                return request;
+                return string.Format( Globalization.FormatProvider, "PB:get_profile{0}", Constants.RequestPacketEndToken );
 
             }
 

@@ -12,9 +12,7 @@ namespace AT1000Configurator.Protocol.Requesting
         {
             get
             {
-                string result = string.Format(Globalization.FormatProvider, "PD:get_profile{0}", Constants.RequestPacketEndToken);
-
-                return result;
+                return string.Format(Globalization.FormatProvider, "PD:get_profile{0}", Constants.RequestPacketEndToken);
             }
         }
 

@@ -6,9 +6,7 @@ namespace AT1000Configurator.Protocol.Requesting {
             get {
 
                 // Sends ".imei" to request the IMEI; the device answers "IMEI:" and 15 digits.
-                string request = string.Format( Globalization.FormatProvider, ".imei{0}", Constants.RequestPacketEndToken );
-
-                return request;
+                return string.Format( Globalization.FormatProvider, ".imei{0}", Constants.RequestPacketEndToken );
 
             }
 

@@ -21,10 +21,8 @@ namespace AT1000Configurator.Protocol.Requesting
             {
 
                 // For profile 1 this yields "PB:load_profile1" followed by the end token.
-                string result = string.Format(Globalization.FormatProvider, "PB:load_profile{0}{1}",
+                return string.Format(Globalization.FormatProvider, "PB:load_profile{0}{1}",
                     _profile.ToString(), Constants.RequestPacketEndToken);
-
-                return result;
             }
         }
 

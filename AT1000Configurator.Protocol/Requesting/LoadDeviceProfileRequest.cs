@@ -21,10 +21,8 @@ namespace AT1000Configurator.Protocol.Requesting
             {
 
                 // For profile 2 this yields "PD:load_profile2" followed by the end token.
-                string result = string.Format(Globalization.FormatProvider, "PD:load_profile{0}{1}",
+                return string.Format(Globalization.FormatProvider, "PD:load_profile{0}{1}",
                     _profile.ToString(), Constants.RequestPacketEndToken);
-
-                return result;
             }
         }
 

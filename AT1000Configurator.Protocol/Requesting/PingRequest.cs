@@ -6,9 +6,7 @@ namespace AT1000Configurator.Protocol.Requesting {
             get {
 
                 // Sends ".id" with the request end token to ping the device.
-                string request = string.Format( Globalization.FormatProvider, ".id{0}", Constants.RequestPacketEndToken );
-
-                return request;
+                return string.Format( Globalization.FormatProvider, ".id{0}", Constants.RequestPacketEndToken );
 
             }
 

@@ -16,10 +16,8 @@ namespace AT1000Configurator.Protocol.Requesting
         {
             get
             {
-                string result = string.Format(Globalization.FormatProvider, "PB:save_profile{0}",
+                return string.Format(Globalization.FormatProvider, "PB:save_profile{0}",
                     Constants.RequestPacketEndToken);
-
-                return result;
             }
         }
 

@@ -10,9 +10,7 @@ namespace AT1000Configurator.Protocol.Requesting {
             get {
 
                 // Tells the device to save its device profile.
-                string request = string.Format( Globalization.FormatProvider, "PD:save_profile{0}", Constants.RequestPacketEndToken );
-
-                return request;
+                return string.Format( Globalization.FormatProvider, "PD:save_profile{0}", Constants.RequestPacketEndToken );
 
             }
 
