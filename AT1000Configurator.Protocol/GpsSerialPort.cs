@@ -731,8 +731,7 @@ namespace AT1000Configurator.Protocol
                             {
                                 //Request base profile and receive raw data
                                 Send(new GetBaseProfileRequest());
-                                var response = CollectResponses(true);
-                                FillBaseProfile(response, profile);
+                                FillBaseProfile(CollectResponses(true), profile);
                             }
                             else
                             {
@@ -1131,8 +1130,7 @@ namespace AT1000Configurator.Protocol
                         {
                             //Request base profile and receive raw data
                             Send(new GetBaseProfileRequest());
-                            var response = CollectResponses(true);
-                            FillBaseProfile(response, _readProfile);
+                            FillBaseProfile(CollectResponses(true), _readProfile);
                         }
                         else
                         {
