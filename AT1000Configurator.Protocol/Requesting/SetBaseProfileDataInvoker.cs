@@ -30,10 +30,10 @@ namespace AT1000Configurator.Protocol.Requesting
                         ConstructorInfo ctor = t.GetConstructor(new Type[] { typeof(ProfileSet) });
                         // A matching type without that constructor gives null here, the call
                         // throws, and the catch stops the build.
-                        IRequestPacket instant = (IRequestPacket)ctor.Invoke(new object[] { profile });
+                        IRequestPacket packet = (IRequestPacket)ctor.Invoke(new object[] { profile });
 
                         Array.Resize<IRequestPacket>(ref _packets, _packets.Length + 1);
-                        _packets[_packets.Length - 1] = instant;
+                        _packets[_packets.Length - 1] = packet;
                     }
                     if (t.FullName.StartsWith(@"AT1000Configurator.Protocol.Requesting.ProfileUncommonSetOP"))
                     {
@@ -41,10 +41,10 @@ namespace AT1000Configurator.Protocol.Requesting
                         // Creates four packets, numbered 1 to 4, from each matching type.
                         for (int i = 1; i <= 4; ++i)
                         {
-                            IRequestPacket instant = (IRequestPacket)ctor.Invoke(new object[] { profile, i });
+                            IRequestPacket packet = (IRequestPacket)ctor.Invoke(new object[] { profile, i });
 
                             Array.Resize<IRequestPacket>(ref _packets, _packets.Length + 1);
-                            _packets[_packets.Length - 1] = instant;
+                            _packets[_packets.Length - 1] = packet;
                         }
                     }
                 }
