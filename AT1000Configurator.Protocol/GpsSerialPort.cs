@@ -731,8 +731,7 @@ namespace AT1000Configurator.Protocol
                             {
                                 //Request base profile and receive raw data
                                 Send(new GetBaseProfileRequest());
-                                var response = CollectResponses(true);
-                                FillBaseProfile(response, profile);
+                                FillBaseProfile(CollectResponses(true), profile);
                             }
                             else
                             {
@@ -743,7 +742,7 @@ namespace AT1000Configurator.Protocol
                             if (_parsingResultArgs.Result == ProfileReceivedResult.Ok)
                             {
                                 //Process device profiles
-                                for (byte deviceNumber = 1; deviceNumber <= 5; deviceNumber++)
+                                for (byte deviceNumber = 1; deviceNumber <= Constants.DeviceProfilesCount; deviceNumber++)
                                 {
                                     // The check on the previous result means a failed device stops
                                     // later devices from being read; each of those is reported as
@@ -1131,8 +1130,7 @@ namespace AT1000Configurator.Protocol
                         {
                             //Request base profile and receive raw data
                             Send(new GetBaseProfileRequest());
-                            var response = CollectResponses(true);
-                            FillBaseProfile(response, _readProfile);
+                            FillBaseProfile(CollectResponses(true), _readProfile);
                         }
                         else
                         {
@@ -1143,7 +1141,7 @@ namespace AT1000Configurator.Protocol
                         {
                             //Process device profiles
 
-                            for (byte deviceNumber = 1; deviceNumber <= 5; deviceNumber++)
+                            for (byte deviceNumber = 1; deviceNumber <= Constants.DeviceProfilesCount; deviceNumber++)
                             {
                                 if (LoadDeviceProfile(deviceNumber) && _parsingResultArgs.Result == ProfileReceivedResult.Ok)
                                 {
@@ -1282,7 +1280,7 @@ namespace AT1000Configurator.Protocol
 
             ClearBuffer();
 
-            Debug("***** TryPingResponse() ping={0}, processedTime.TotalMilliseconds={1} *****", ((object)isOk), ((object)processedTime.TotalMilliseconds));
+            Debug("***** TryPingResponse() ping={0}, processedTime.TotalMilliseconds={1} *****", isOk, processedTime.TotalMilliseconds);
 
             return isOk;
         }
@@ -1348,12 +1346,12 @@ namespace AT1000Configurator.Protocol
 
             Send(new BatteryLevelRequest());
 
-            string proc = TryToGetBatteryLevelResponse();
+            string level = TryToGetBatteryLevelResponse();
 
-            if (!string.IsNullOrEmpty(proc))
+            if (!string.IsNullOrEmpty(level))
             {
-                OnBatteryLevelRecived(proc);
-                return proc;   
+                OnBatteryLevelRecived(level);
+                return level;   
             }
             else
             {
@@ -1539,7 +1537,7 @@ namespace AT1000Configurator.Protocol
             }
             catch (TimeoutException toex)
             {
-                LogError("Timeout writing -->:{0} ;{1}", requestPacket.Request, toex.Message.ToString());
+                LogError("Timeout writing -->:{0} ;{1}", requestPacket.Request, toex.Message);
             }
             catch (Exception ex)
             {
@@ -1600,7 +1598,7 @@ namespace AT1000Configurator.Protocol
             bool result = false;
             bool isFirstPacketOk = false;
             bool isLastPacketOk = false;
-            bool anyVersionParsed = false;
+            bool allSuppliedParsed = false;
             Dictionary<string, string> dataValidated = null;
 
             Debug("Profile parsing started. Total packets to parse {0}", responseDictionary.Count);
@@ -1622,15 +1620,15 @@ namespace AT1000Configurator.Protocol
                     isLastPacketOk = true;
                 }
 
-                result = _profileParser.BaseFill(responseDictionary, profile, out anyVersionParsed, out dataValidated);
+                result = _profileParser.BaseFill(responseDictionary, profile, out allSuppliedParsed, out dataValidated);
             }
 
             Debug("Profile parsing completed. Result={0}, firstPacket={1},lastPacket={2}, suppliedInputParsed={3}",
-                result, isFirstPacketOk, isLastPacketOk, anyVersionParsed);
+                result, isFirstPacketOk, isLastPacketOk, allSuppliedParsed);
 
-            // Data-validated is raised only when parsing succeeded and no version field was
+            // Data-validated is raised only when parsing succeeded and not every supplied reply was
             // parsed.
-            if (result && !anyVersionParsed)
+            if (result && !allSuppliedParsed)
             {
                 OnDataValidated(dataValidated);
             }
@@ -1658,7 +1656,7 @@ namespace AT1000Configurator.Protocol
             bool result = false;
             bool isFirstPacketOk = false;
             bool isLastPacketOk = false;
-            bool anyVersionParsed = false;
+            bool allSuppliedParsed = false;
             Dictionary<string, string> dataValidated = null;
 
             if (responseDictionary.Count == Constants.DeviceProfilePacketsCount)
@@ -1676,10 +1674,10 @@ namespace AT1000Configurator.Protocol
                     isLastPacketOk = true;
                 }
 
-                result = _profileParser.DeviceFill(responseDictionary, profile, out anyVersionParsed, out dataValidated);
+                result = _profileParser.DeviceFill(responseDictionary, profile, out allSuppliedParsed, out dataValidated);
             }
 
-            if (result && !anyVersionParsed)
+            if (result && !allSuppliedParsed)
             {
                 OnDataValidated(dataValidated);
             }
