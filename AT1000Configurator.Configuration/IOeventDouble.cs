@@ -150,13 +150,13 @@ namespace AT1000Configurator.Configuration
             long value = 0;
             if (Int64.TryParse(levelTB.Text, out value))
             {
-                if (value > 2147483647)
+                if (value > Int32.MaxValue)
                 {
-                    value = 2147483647;
+                    value = Int32.MaxValue;
                 }
-                else if (value < -2147483648)
+                else if (value < Int32.MinValue)
                 {
-                    value = -2147483648;
+                    value = Int32.MinValue;
                 }
             }
             int fromEnd = levelTB.TextLength - levelTB.SelectionStart;
@@ -170,13 +170,13 @@ namespace AT1000Configurator.Configuration
             long value = 0;
             if (Int64.TryParse(deltaTB.Text, out value))
             {
-                if (value > 2147483647)
+                if (value > Int32.MaxValue)
                 {
-                    value = 2147483647;
+                    value = Int32.MaxValue;
                 }
-                else if (value < -2147483648)
+                else if (value < Int32.MinValue)
                 {
-                    value = -2147483648;
+                    value = Int32.MinValue;
                 }
             }
             int fromEnd = deltaTB.TextLength - deltaTB.SelectionStart;
@@ -190,13 +190,13 @@ namespace AT1000Configurator.Configuration
             long value = 0;
             if (Int64.TryParse(averageTB.Text, out value))
             {
-                if (value > 2147483647)
+                if (value > Int32.MaxValue)
                 {
-                    value = 2147483647;
+                    value = Int32.MaxValue;
                 }
-                else if (value < -2147483648)
+                else if (value < Int32.MinValue)
                 {
-                    value = -2147483648;
+                    value = Int32.MinValue;
                 }
             }
             averageTB.Text = value.ToString();
