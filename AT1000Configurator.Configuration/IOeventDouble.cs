@@ -25,7 +25,7 @@ namespace AT1000Configurator.Configuration
         private Label nameLabel2;
         private RadioButton firstRB;
         private RadioButton secondRB;
-        private RadioButton thirdCB;
+        private RadioButton thirdRB;
         private Label nameLabel3;
 
         public IOeventDouble(string name, string secondName, string thirdName, int orderNumber, 
@@ -60,7 +60,7 @@ namespace AT1000Configurator.Configuration
                     break;
 
                 case 3:
-                    thirdCB.Checked = true;
+                    thirdRB.Checked = true;
                     break;
 
                 // Out-of-range selections still pick the first mode, so one radio button is always
@@ -210,7 +210,7 @@ namespace AT1000Configurator.Configuration
                 deltaTB.Enabled = true;
                 levelTB.Enabled = true;
                 // Keeps one mode checked whenever the event is enabled.
-                if (!firstRB.Checked && !secondRB.Checked && !thirdCB.Checked)
+                if (!firstRB.Checked && !secondRB.Checked && !thirdRB.Checked)
                 {
                     firstRB.Checked = true;
                 }
@@ -266,7 +266,7 @@ namespace AT1000Configurator.Configuration
             this.nameLabel2 = new Label();
             this.firstRB = new RadioButton();
             this.secondRB = new RadioButton();
-            this.thirdCB = new RadioButton();
+            this.thirdRB = new RadioButton();
             this.nameLabel3 = new Label();
             this.tableLayoutPanel1.SuspendLayout();
             this.tableLayoutPanel2.SuspendLayout();
@@ -348,7 +348,7 @@ namespace AT1000Configurator.Configuration
             this.tableLayoutPanel2.Controls.Add(this.nameLabel2, 0, 1);
             this.tableLayoutPanel2.Controls.Add(this.firstRB, 1, 0);
             this.tableLayoutPanel2.Controls.Add(this.secondRB, 1, 1);
-            this.tableLayoutPanel2.Controls.Add(this.thirdCB, 1, 2);
+            this.tableLayoutPanel2.Controls.Add(this.thirdRB, 1, 2);
             this.tableLayoutPanel2.Controls.Add(this.nameLabel3, 0, 2);
             this.tableLayoutPanel2.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -405,18 +405,18 @@ namespace AT1000Configurator.Configuration
             this.secondRB.UseVisualStyleBackColor = true;
             this.secondRB.CheckedChanged += new EventHandler(this.firstRB_CheckedChanged);
             // 
-            // thirdCB
+            // thirdRB
             // 
-            this.thirdCB.Anchor = AnchorStyles.None;
-            this.thirdCB.AutoSize = true;
-            this.thirdCB.Location = new System.Drawing.Point(78, 41);
-            this.thirdCB.Name = "thirdCB";
-            this.thirdCB.Size = new System.Drawing.Size(19, 14);
-            this.thirdCB.TabIndex = 5;
-            this.thirdCB.TabStop = true;
-            this.thirdCB.Text = "radioButton2";
-            this.thirdCB.UseVisualStyleBackColor = true;
-            this.thirdCB.CheckedChanged += new EventHandler(this.radioButton1_CheckedChanged);
+            this.thirdRB.Anchor = AnchorStyles.None;
+            this.thirdRB.AutoSize = true;
+            this.thirdRB.Location = new System.Drawing.Point(78, 41);
+            this.thirdRB.Name = "thirdRB";
+            this.thirdRB.Size = new System.Drawing.Size(19, 14);
+            this.thirdRB.TabIndex = 5;
+            this.thirdRB.TabStop = true;
+            this.thirdRB.Text = "radioButton2";
+            this.thirdRB.UseVisualStyleBackColor = true;
+            this.thirdRB.CheckedChanged += new EventHandler(this.radioButton1_CheckedChanged);
             // 
             // nameLabel3
             // 

@@ -92,7 +92,7 @@ namespace AT1000Configurator.Tests.App
                 {
                     Control[] rows = Get<FlowLayoutPanel>(f, "eventsPanel").Controls.Cast<Control>().ToArray();
                     Get<CheckBox>(rows[0], "enableCB").Checked = true;
-                    Get<RadioButton>(rows[0], "thirdCB").Checked = true;
+                    Get<RadioButton>(rows[0], "thirdRB").Checked = true;
                     Get<CheckBox>(rows[2], "enableCB").Checked = true;
                     Get<TextBox>(rows[2], "levelTB").Text = "42";
                     TextBox delta = Get<TextBox>(rows[2], "deltaTB");
@@ -103,7 +103,7 @@ namespace AT1000Configurator.Tests.App
                 Assert.Equal(45, profile.IOevent.Rows[2]["Delta"]);
                 // A level box hidden by the constructor stays hidden through a mode change.
                 IOeventDouble noLevel = new IOeventDouble("a", "b", "c", 0, 1, 0, 0, 10, false, true, true);
-                Get<RadioButton>(noLevel, "thirdCB").Checked = true;
+                Get<RadioButton>(noLevel, "thirdRB").Checked = true;
                 Get<RadioButton>(noLevel, "firstRB").Checked = true;
                 Assert.Equal(new[] { false, true }, new[] { Get<TextBox>(noLevel, "levelTB").Visible, Get<TextBox>(noLevel, "deltaTB").Visible });
                 Assert.Equal(15, profile.IOevent.Rows.Count);
