@@ -23,7 +23,7 @@ namespace AT1000Configurator.Configuration
 
             this.profileSwitcherUserControl1.SwitchChange += 
                 new EventHandler<DeviceProfileSwitcherEventArgs>
-                    (this._profileSwitcherUserControl1_switchChanger);
+                    (this._profileSwitcherUserControl1_SwitchChange);
 
             this.deviceProfileDataUserControl1.SaveButtonClick += 
                 new EventHandler(_deviceProfileDataUserControl_SaveButtonClick);
@@ -210,7 +210,7 @@ namespace AT1000Configurator.Configuration
 
         #region Event handlers
 
-        private void _profileSwitcherUserControl1_switchChanger(object sender, DeviceProfileSwitcherEventArgs e)
+        private void _profileSwitcherUserControl1_SwitchChange(object sender, DeviceProfileSwitcherEventArgs e)
         {
 
             // Must run before _activeProfile changes; otherwise the old profile's on-screen values
