@@ -59,8 +59,7 @@ namespace AT1000Configurator.Configuration.ControlsEx
 
         public bool EndEdit()
         {
-            bool result = timeGridView.EndEdit();
-            return result;
+            return timeGridView.EndEdit();
         }
 
         private void daysCheckedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
