@@ -102,8 +102,8 @@ namespace Jalterex.Gps
             }
 
             // Copy to an array so vertices can be indexed and the closing edge reached by modulo.
-            IGpsLocation[] array = new IGpsLocation[polygon.Count];
-            polygon.CopyTo(array, 0);
+            IGpsLocation[] vertices = new IGpsLocation[polygon.Count];
+            polygon.CopyTo(vertices, 0);
 
             IGpsLocation a, b;
             int pointCount = polygon.Count;
@@ -116,8 +116,8 @@ namespace Jalterex.Gps
             // a positive value.
             for (int i = 0; i < pointCount; i++)
             {
-                a = array[i];
-                b = array[(i + 1) % pointCount];
+                a = vertices[i];
+                b = vertices[(i + 1) % pointCount];
 
                 double temp = LinePointDistance(location, a, b);
                 // NaN means the foot of the perpendicular lies outside the segment. Making it
@@ -309,22 +309,22 @@ namespace Jalterex.Gps
 
             IGpsLocation a = null, b = null;
 
-            IGpsLocation[] array = new IGpsLocation[polygon.Count];
-            polygon.CopyTo(array, 0);
+            IGpsLocation[] vertices = new IGpsLocation[polygon.Count];
+            polygon.CopyTo(vertices, 0);
 
-            int N = array.Length;
+            int N = vertices.Length;
             int counter = 0;
             double xIntersection = 0;
 
             // Check if ray is inside polygon
-            a = array[0];
+            a = vertices[0];
 
             // Ray casting toward increasing longitude. i runs up to N so the last edge closes back
-            // to array[0]. Edges are straight lines in degree space. An empty polygon throws at
-            // array[0].
+            // to vertices[0]. Edges are straight lines in degree space. An empty polygon throws at
+            // vertices[0].
             for (int i = 1; i <= N; i++)
             {
-                b = array[i % N];
+                b = vertices[i % N];
 
                 // The half-open latitude test counts a vertex shared by two edges only once.
                 // Horizontal edges are skipped, which also keeps the division below from hitting
@@ -353,8 +353,8 @@ namespace Jalterex.Gps
                 // No point or line intersected with the boundary - check if the point is inside the margin of some edge
                 for (int i = 0; (!isOnBoundary && i < N); i++)
                 {
-                    a = array[i];
-                    b = array[(i + 1) % N];
+                    a = vertices[i];
+                    b = vertices[(i + 1) % N];
                     // Edges whose perpendicular foot falls off the segment return NaN and are
                     // skipped. The corner loop below covers those points.
                     double temp = GpsUtil.LinePointDistance(point, a, b);
@@ -369,7 +369,7 @@ namespace Jalterex.Gps
                 {
                     for (int i = 0; (!isOnBoundary && i < N); i++)
                     {
-                        a = array[i];
+                        a = vertices[i];
                         double temp2 = Distance(point, a);
                         isOnBoundary = (temp2 <= margin);
                     }
@@ -592,12 +592,12 @@ namespace Jalterex.Gps
 
             double px = linePoint2.Long - linePoint1.Long;
             double py = linePoint2.Lat - linePoint1.Lat;
-            double something = Math.Sqrt(px * px + py * py);
+            double segmentLength = Math.Sqrt(px * px + py * py);
 
             // Example: segment (0,0) to (2,0) in longitude and point (1,1) give u = 0.5 and a foot
             // at (1,0), about 111 km away. For a zero-length segment u is NaN, and the result is
             // NaN too.
-            double u = ((point.Long - linePoint1.Long) * (linePoint2.Long - linePoint1.Long) + (point.Lat - linePoint1.Lat) * (linePoint2.Lat - linePoint1.Lat)) / (something * something);
+            double u = ((point.Long - linePoint1.Long) * (linePoint2.Long - linePoint1.Long) + (point.Lat - linePoint1.Lat) * (linePoint2.Lat - linePoint1.Lat)) / (segmentLength * segmentLength);
 
             if (u > 1 || u < 0)
             {
