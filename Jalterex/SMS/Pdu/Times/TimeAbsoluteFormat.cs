@@ -9,13 +9,13 @@ namespace Jalterex.SMS.Pdu.Times
     public class TimeAbsoluteFormat : Time
     {
         public TimeAbsoluteFormat(TimeAbsoluteFormat absoluteFormat)
-            : base(absoluteFormat.getData(), 24)
+            : base(absoluteFormat.getData(), VP_field_present_absolute_format)
         {
 
         }
 
         public TimeAbsoluteFormat(DateTime date)
-            : base(null, 24)
+            : base(null, VP_field_present_absolute_format)
         {
             // The offset follows the date's Kind: zero for UTC, otherwise the local zone. Example:
             // +05:30 is 330 minutes, 330 / 15 = 22 quarters; -05:00 gives -20, stored as 0xEC.
@@ -26,13 +26,13 @@ namespace Jalterex.SMS.Pdu.Times
         }
 
         public TimeAbsoluteFormat(byte year, byte month, byte day, byte hour, byte minute, byte second, byte timezone)
-            : base(null, 24)
+            : base(null, VP_field_present_absolute_format)
         {
             initialize(year, month, day, hour, minute, second, timezone);
         }
 
         public TimeAbsoluteFormat(byte[] data)
-            : base(data, 24)
+            : base(data, VP_field_present_absolute_format)
         {
         }
 

@@ -11,7 +11,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// Create Time of the type enhanced format with time not present
         /// </summary>
         /// <param name="singleShotSM"> single shot Short Message (false) or multi messages for 2 concatenated short messages (true)</param>
-        public TimeEnhancedFormat(bool singleShotSM) : base(new byte[] { (singleShotSM) ? (byte)(0x40) : (byte)(0x00), 0, 0, 0, 0, 0, 0 }, 8)
+        public TimeEnhancedFormat(bool singleShotSM) : base(new byte[] { (singleShotSM) ? (byte)(0x40) : (byte)(0x00), 0, 0, 0, 0, 0, 0 }, VP_field_present_enhanced_format)
         {
         }
 
@@ -20,7 +20,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// </summary>
         /// <param name="seconds"> byte setting seconds</param>
         /// <param name="singleShotSM"> single shot Short Message (false) or multi messages for 2 concatenated short messages (true)</param>
-        public TimeEnhancedFormat(byte seconds, bool singleShotSM) : base(new byte[] { (singleShotSM) ? (byte)(0x42) : (byte)(0x02), seconds, 0, 0, 0, 0, 0 }, 8)
+        public TimeEnhancedFormat(byte seconds, bool singleShotSM) : base(new byte[] { (singleShotSM) ? (byte)(0x42) : (byte)(0x02), seconds, 0, 0, 0, 0, 0 }, VP_field_present_enhanced_format)
         {
         }
 
@@ -30,7 +30,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// <param name="time">byte setting relative time (1 - 255) 1 (five minutes) 143 (12hours) 144 (30minutes) 167 (24 hours) 168(2 days) 196(30 days)</param>
         /// <param name="type">REALATIVE_TYPE_MINUTES_5, REALATIVE_TYPE_MINUTES_30, REALATIVE_TYPE_DAY, REALATIVE_TYPE_WEEK</param>
         /// <param name="singleShotSM"> single shot Short Message (false) multi messages for 2 concatenated short messages (true)</param>
-        public TimeEnhancedFormat(byte time, byte type, bool singleShotSM) : base(null, 8)
+        public TimeEnhancedFormat(byte time, byte type, bool singleShotSM) : base(null, VP_field_present_enhanced_format)
         {
             // Reuses the relative-format encoder so its range checks apply, and copies only its
             // single octet into the second position.
@@ -43,7 +43,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// </summary>
         /// <param name="relativeFormat">validity period in relative format</param>
         ///<param name="singleShotSM"> single shot Short Message (false) or multi messages for 2 concatenated short messages (true)</param>
-        public TimeEnhancedFormat(TimeRelativeFormat relativeFormat, bool singleShotSM) : base(new byte[] { (singleShotSM) ? (byte)(0x41) : (byte)(0x01), relativeFormat.getData()[0], 0, 0, 0, 0, 0 }, 8)
+        public TimeEnhancedFormat(TimeRelativeFormat relativeFormat, bool singleShotSM) : base(new byte[] { (singleShotSM) ? (byte)(0x41) : (byte)(0x01), relativeFormat.getData()[0], 0, 0, 0, 0, 0 }, VP_field_present_enhanced_format)
         {
         }
 
@@ -56,7 +56,7 @@ namespace Jalterex.SMS.Pdu.Times
         ///<param name="singleShotSM"> single shot Short Message (false) or multi messages for 2 concatenated short messages (true)</param>
         /// <exception cref="ArgumentOutOfRangeException">- hours > 23;- minutes > 59;- seconds > 59</exception>
 
-        public TimeEnhancedFormat(byte hours, byte minutes, byte seconds, bool singleShotSM) : base(null, 8)
+        public TimeEnhancedFormat(byte hours, byte minutes, byte seconds, bool singleShotSM) : base(null, VP_field_present_enhanced_format)
         {
 
             // Each field must fit two decimal digits for the BCD packing below. Octet 0 holds the
@@ -86,7 +86,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// create Time
         /// </summary>
         /// <param name="data">data</param>
-        public TimeEnhancedFormat(byte[] data) : base(data, 8)
+        public TimeEnhancedFormat(byte[] data) : base(data, VP_field_present_enhanced_format)
         {
         }
 
@@ -94,7 +94,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// copy constructor
         /// </summary>
         /// <param name="time">time to copy from</param>
-        public TimeEnhancedFormat(TimeEnhancedFormat time) : base(time.getData(), 8)
+        public TimeEnhancedFormat(TimeEnhancedFormat time) : base(time.getData(), VP_field_present_enhanced_format)
         {
 
         }

@@ -8,7 +8,7 @@ namespace Jalterex.SMS.Pdu.Times
     public class TimeNotPresent : Time
     {
         /// <summary> Create Time where time period not present</summary>
-        public TimeNotPresent() : base(null, 0) { }
+        public TimeNotPresent() : base(null, VP_field_not_present) { }
 
         public override String ToString()
         {

@@ -30,7 +30,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// <param name="time">1-255 time</param>
         /// <param name="type">time type REALATIVE_TYPE_MINUTES_5, REALATIVE_TYPE_MINUTES_30, REALATIVE_TYPE_DAY, REALATIVE_TYPE_WEEK</param>
         /// <exception cref="ArgumentOutOfRangeException"> type == REALATIVE_TYPE_MINUTES_5 and time > 143, type == REALATIVE_TYPE_MINUTES_30 and time > 47, type == REALATIVE_TYPE_DAY and time > 28 or type == REALATIVE_TYPE_WEEK and time > 58</exception>
-        public TimeRelativeFormat(byte time, byte type) : base(null, 16)
+        public TimeRelativeFormat(byte time, byte type) : base(null, VP_field_present_relative_format)
         {
 
             // Every type maps onto one octet that getTotalMinutes decodes: 0-143 are five-minute
@@ -138,7 +138,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// create TimeRelativeFormat
         /// </summary>
         /// <param name="data">data array must be int size 1</param>
-        public TimeRelativeFormat(byte[] data) : base(data, 16)
+        public TimeRelativeFormat(byte[] data) : base(data, VP_field_present_relative_format)
         {
         }
 
@@ -146,7 +146,7 @@ namespace Jalterex.SMS.Pdu.Times
         /// copy constructor
         /// </summary>
         /// <param name="data"></param>
-        public TimeRelativeFormat(TimeRelativeFormat data) : base(data.getData(), 16)
+        public TimeRelativeFormat(TimeRelativeFormat data) : base(data.getData(), VP_field_present_relative_format)
         {
         }
 
