@@ -54,7 +54,7 @@ namespace Jalterex.GeoJSON
 			_pointList = new List<IPoint>();
 			foreach (IGpsLocation l in locations)
 			{
-				_pointList.Add((IPoint)new Point(l));	
+				_pointList.Add(new Point(l));	
 			}
 		}
 

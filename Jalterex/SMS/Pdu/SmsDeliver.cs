@@ -42,8 +42,8 @@ namespace Jalterex.SMS.Pdu {
         public SmsDeliver(byte[] data, byte[] smsCenter, byte info) : base(smsCenter, info) {
             int pos = 0;
             this.messageHeader = data[pos++];
-            this.TPOriginatingAddressLength = (byte)data[pos++];
-            this.TPOriginatingAddressType = (byte)data[pos++];
+            this.TPOriginatingAddressLength = data[pos++];
+            this.TPOriginatingAddressType = data[pos++];
             // The address length byte counts digits, not bytes; two BCD digits pack per byte, so
             // odd counts round up. Example: 11 digits -> (11>>1)+1 = 6 bytes.
             int length = ((this.TPOriginatingAddressLength & 0xff) >> 1) + (this.TPOriginatingAddressLength & 0x01);
@@ -263,8 +263,8 @@ namespace Jalterex.SMS.Pdu {
             int pos = 0;
             byte[] data = new byte[length];
             data[pos++] = this.messageHeader;
-            data[pos++] = (byte)this.TPOriginatingAddressLength;
-            data[pos++] = (byte)this.TPOriginatingAddressType;
+            data[pos++] = this.TPOriginatingAddressLength;
+            data[pos++] = this.TPOriginatingAddressType;
             Array.Copy(this.TPOriginatingAddress, 0, data, pos, this.TPOriginatingAddress.Length);
             pos += this.TPOriginatingAddress.Length;
             data[pos++] = this.TPProtocolIdentifier;
