@@ -426,7 +426,7 @@ namespace Jalterex.Gps
 				compairPlace = FindNearest(PlaceFieldType.Address);
 				// When a Street wins, a nearest Address whose parent name equals that street takes
 				// its place, but only if an alternative with type code 9 exists.
-				int indexWithAddress = indexOfType(typeFormats, 9);
+				int indexWithAddress = indexOfType(typeFormats, (int)PlaceFieldType.Address);
 				if (compairPlace != null && compairPlace.Parent != null && compairPlace.Parent.Name == nearestPlace.Name &&
 					indexWithAddress != -1 // check if point countain address close enought to main point
 					)
