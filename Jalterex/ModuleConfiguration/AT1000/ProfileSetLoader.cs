@@ -39,17 +39,17 @@ namespace Jalterex.ModuleConfiguration.AT1000
         /// <summary>
         /// loads profile set from stream
         /// </summary>
-        /// <param name="fileName">stream from which is loaded profilset</param>
+        /// <param name="stream">stream from which is loaded profilset</param>
         /// <param name="expectingVersion">version of the expected profile set</param>
         /// <returns>profileset</returns>
-        public static IProfileSet LoadFromStream(Stream fileName, Version expectingVersion)
+        public static IProfileSet LoadFromStream(Stream stream, Version expectingVersion)
         {
             DataSet profileSet = GetProfileSet(expectingVersion) as DataSet;
             if (profileSet == null)
             {
                 throw new InvalidOperationException("ProfileSet for version " + expectingVersion.ToString() + " not found");
             }
-            using (XmlReader reader = XmlReader.Create(fileName, CreateSafeReaderSettings()))
+            using (XmlReader reader = XmlReader.Create(stream, CreateSafeReaderSettings()))
             {
                 profileSet.ReadXml(reader);
             }
