@@ -49,9 +49,7 @@ namespace Jalterex.GeoJSON {
             get {
                 // Returns a new array on each call, so changing the array does not change the
                 // collection. The features inside it are still shared.
-                IFeature[] retArr = this._features.ToArray();
-
-                return retArr;
+                return this._features.ToArray();
             }
         }
 

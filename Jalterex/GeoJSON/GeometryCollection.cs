@@ -103,8 +103,7 @@ namespace Jalterex.GeoJSON
 			get {
 				// A new array is built on each call, so changing it does not affect the
 				// collection.
-				IGeometryObj[] ar = _geoList.ToArray();
-				return ar;
+				return _geoList.ToArray();
 			}
 		}
 	}

@@ -156,9 +156,7 @@ namespace Jalterex.Gps
             }
             // Distance to the circumference, positive on both sides. Example: radius 5 km, point 3
             // km from the centre gives 2 km.
-            double temp2 = Distance(location, circleCenter);
-            double result = Math.Abs(temp2 - circleRadius);
-            return result;
+            return Math.Abs(Distance(location, circleCenter) - circleRadius);
         }
 
         /// <summary>

@@ -26,8 +26,7 @@ namespace Jalterex.Json
         {
             // Written bare, without quotes. Boolean.ToString gives "True" or "False", and
             // invariant lowering gives the JSON literal in any culture.
-            string res = ToJsonString(_value);
-            writer.Write(res);
+            writer.Write(ToJsonString(_value));
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace Jalterex.Json
         /// <param name="writer">Writer</param>
         public override void Save(TextWriter writer)
         {
-            string res = ToJsonString(_value);
-            writer.Write(res);
+            writer.Write(ToJsonString(_value));
         }
 
         /// <summary>
