@@ -368,7 +368,7 @@ namespace Jalterex.Windows.Forms
             btnAbort = new Button();
             // Anchored to the bottom, so the buttons follow the lower edge as the details area
             // grows or shrinks.
-            this.btnAbort.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnAbort.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnAbort.Name = "btnAbort";
             this.btnAbort.Text = Properties.Resources.Abort;
             this.btnAbort.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
@@ -379,7 +379,7 @@ namespace Jalterex.Windows.Forms
             btnAbort.Visible = false;
 
             btnRetry = new Button();
-            this.btnRetry.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnRetry.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnRetry.Name = "btnRetry";
             this.btnRetry.Text = Properties.Resources.Retry;
             this.btnRetry.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
@@ -389,7 +389,7 @@ namespace Jalterex.Windows.Forms
             btnRetry.Visible = false;
 
             btnIgnore = new Button();
-            this.btnIgnore.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnIgnore.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnIgnore.Name = "btnIgnore";
             this.btnIgnore.Text = Properties.Resources.Ignore;
             this.btnIgnore.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
@@ -399,7 +399,7 @@ namespace Jalterex.Windows.Forms
             btnIgnore.Visible = false;
 
             btnOK = new Button();
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnOK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnOK.Name = "btnOK";
             this.btnOK.Text = Properties.Resources.Ok;
             this.btnOK.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
@@ -409,7 +409,7 @@ namespace Jalterex.Windows.Forms
             btnOK.Visible = false;
 
             btnCancel = new Button();
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Text = Properties.Resources.Cancel;
             this.btnCancel.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
@@ -419,7 +419,7 @@ namespace Jalterex.Windows.Forms
             btnCancel.Visible = false;
 
             btnYes = new Button();
-            this.btnYes.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnYes.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnYes.Name = "btnYes";
             this.btnYes.Text = Properties.Resources.Yes;
             this.btnYes.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
@@ -429,7 +429,7 @@ namespace Jalterex.Windows.Forms
             btnYes.Visible = false;
 
             btnNo = new Button();
-            this.btnNo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnNo.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnNo.Name = "btnNo";
             this.btnNo.Text = Properties.Resources.No;
             this.btnNo.Size = new System.Drawing.Size(buttonWidth, buttonHeight);
